@@ -1,0 +1,51 @@
+using UnityEngine;
+using System.IO;
+
+public class LoadSap : MonoBehaviour
+{
+	// Use this for initialization
+	void Awake ()
+	{
+		// Each record is a name line, a triangle count, three index lines per triangle, one
+		// skipped line, a vertex count, then three float lines per vertex.
+		StreamReader theReader = File.OpenText ("/Users/Bratenex/Desktop/test.sap");
+		while (!theReader.EndOfStream){
+			string name = theReader.ReadLine ();
+			int num = int.Parse (theReader.ReadLine ());
+			int[] indexes = new int[num*3];
+			for (int j =0; j<num*3; j++){
+				indexes[j] = int.Parse (theReader.ReadLine ());
+			}
+			theReader.ReadLine();
+			int numV = int.Parse (theReader.ReadLine ());
+			// Only the first numV entries are filled; the rest stay at the origin but are still
+			// uploaded as vertices.
+			Vector3[] verts = new Vector3[numV*3];
+			for (int k=0; k<numV; k++){
+				verts[k].x = float.Parse(theReader.ReadLine());
+				verts[k].y = float.Parse(theReader.ReadLine());
+				verts[k].z = float.Parse(theReader.ReadLine());
+			}
+			Mesh theMesh = new Mesh ();
+			theMesh.vertices = verts;
+			theMesh.triangles = indexes;
+			theMesh.RecalculateNormals( );
+			theMesh.Optimize ();
+			// Passing true drops the CPU copy, so the mesh cannot be read or edited from script
+			// afterwards.
+			theMesh.UploadMeshData(true);
+			GameObject theObject = new GameObject();
+			theObject.name = name;
+			MeshFilter theFilter = theObject.AddComponent<MeshFilter>();
+			theFilter.mesh = theMesh;
+			theObject.AddComponent<MeshRenderer>();
+
+		}
+	}
+	
+	void Start (){}
+	void Update ()
+	{
+	
+	}
+}
