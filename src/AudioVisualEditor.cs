@@ -64,7 +64,7 @@ public class AudioVisualEditor : MonoBehaviour {
 		event2Material.color = Color.blue;
 
 		var filesInFolder = Directory.GetFiles(Application.dataPath + "/Resources/Audio/Soundtracks");
-		var firstSong = Path.GetFileNameWithoutExtension(filesInFolder.Where(x => x.EndsWith(".mp3")).FirstOrDefault());
+		var firstSong = System.IO.Path.GetFileNameWithoutExtension(filesInFolder.Where(x => x.EndsWith(".mp3")).FirstOrDefault());
 
 		configurateAudio(firstSong);
 
@@ -233,9 +233,7 @@ public class AudioVisualEditor : MonoBehaviour {
 		var songs = filesInPath.Where(x => x.EndsWith(".mp3")).ToArray();
 		List<AudioVisualSample> samples = new List<AudioVisualSample>();
 		for (int i = 0; i < songs.Length; i++) {
-			// Takes the segment after the first backslash; this assumes GetFiles returns the
-			// folder and file joined by '\\'.
-			var songName = songs[i].Split('\\')[1];
+			var songName = System.IO.Path.GetFileName(songs[i]);
 			songName = songName.Substring(0, songName.Length - 4);
 			// Each song is loaded into the editor in turn, so afterwards the last song stays
 			// selected.
@@ -488,12 +486,12 @@ public class AudioVisualEditor : MonoBehaviour {
 		for (int i = 0; i < songs.Length; i++) {
 			// Skips the first 11 characters of the file name for the label; the full name is still
 			// used to load the song.
-			var songName = songs[i].Split('\\')[1].Substring(11);	//ukloni "AudioClip - "
+			var songName = System.IO.Path.GetFileName(songs[i]).Substring(11);	//ukloni "AudioClip - "
 			songName = songName.Remove(songName.Length - 4);	//ukloni ".mp3"
 
             var buttonRect = new Rect(Camera.main.pixelWidth - 200 - currentCol * 200, 325 + currentY * 50 + topMargin, 200, 50);
 			if(GUI.Button(buttonRect, new GUIContent(songName))) {
-				var newSongName = songs[i].Split('\\')[1];
+				var newSongName = System.IO.Path.GetFileName(songs[i]);
 				newSongName = newSongName.Substring(0, newSongName.Length - 4);
 				configurateAudio(newSongName);
 			}

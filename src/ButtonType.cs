@@ -11,5 +11,6 @@ public enum ButtonType {
     Flashing,
     Disabled,
     DisabledClicksEnabled,
-    Selected   
+    Selected,
+    Active = Selected
 }

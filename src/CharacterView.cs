@@ -23,6 +23,7 @@ public class CharacterView : MonoBehaviour
     /// Teleport, Gravity, Spawn and Split, in that order.
     /// </summary>
     public GameObject[,] handEffects;
+    public enum HandEffect { telHandInit, telHandActive, gravHandPos, gravHandNeg, platformHandInit, platformHandActive, splitHandInit, splitHandActive }
 
     /// <summary>
     /// One entry per hand index; these three static arrays assume exactly five hands.

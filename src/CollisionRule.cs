@@ -20,7 +20,7 @@ public class CollisionRule : MonoBehaviour
     public bool isProjectilePlatform = false;
     public bool isGhostPlatform = false;
     public bool removesPowerup = false;
-    public CollectibleType collectible = CollectibleType.None;
+    public CollectibleType collectible = CollectibleType.NONE;
     public int exitLocation = -1;
 
     public bool isBounce = false;

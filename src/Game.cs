@@ -32,11 +32,6 @@ public class Game : MonoBehaviour {
     public static bool paused = false;
     public static bool applicationHasFocus = false;
 
-    private struct Sphere {
-        public Vector3 position;
-        public float radius;
-    }
-
     // global default time for restarting the level - this can be modified to have some delay before a level actually
     // restarts. Specific restart time can be given to restartLevel(), which will override this value
     public static float restartTimestamp = -1.0f;

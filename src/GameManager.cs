@@ -1027,10 +1027,10 @@ public class GameManager : MonoBehaviour {
 					}
 				}
 
-				Dart dart = other.GetComponent<Dart>();
-				if (dart) {
+				Dart dartHit = other.GetComponent<Dart>();
+				if (dartHit) {
 					if (projectileCollisionRule.isTeleport) {
-						dart.teleportAttachment = projectileObject;
+						dartHit.teleportAttachment = projectileObject;
 						projectileComponent.dartParent = other;
 						projectileObject.transform.parent = other.transform;
 						if (pair.essential) {

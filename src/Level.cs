@@ -23,6 +23,12 @@ public class EntityGeometry : Entity
 {
 	public Vector3[] topEdges = new Vector3[0];
 }
+public struct Sphere
+{
+	public Vector3 position;
+
+	public float radius;
+}
 public class Level
 {
 	public const float LEVEL_SCALE = 2f;

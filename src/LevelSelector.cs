@@ -549,7 +549,7 @@ public class LevelSelector : MonoBehaviour {
 		else
 		{
 			// elevator ahead
-			if (LevelSelector.bossLevelBeatenInZone(zone))
+			if (zone < 8 && LevelSelector.bossLevelBeatenInZone(zone))
 			{
 				moveZoneToIndex(zone + 1);
 			}

@@ -265,6 +265,7 @@ public static class Options {
 			RallerixUI.button(OptionsPsd.buttonAudio_rect, TEXT_TAB_AUDIO, ButtonType.Disabled, 26);
 			RallerixUI.button(OptionsPsd.buttonBack_rect, TEXT_BUTTON_BACK, ButtonType.Disabled, 26);
 			RallerixUI.button(OptionsPsd.buttonRestore_rect, TEXT_BUTTON_RESTORE, ButtonType.Disabled, 26);
+			RallerixUI.button(OptionsPsd.buttonGameProgress_rect, TEXT_BUTTON_DELETE_SAVE, ButtonType.Disabled, 26);
 
 			// Interaction must be turned back on here, or the dialog buttons below would not
 			// respond.
@@ -289,6 +290,8 @@ public static class Options {
 			if(RallerixUI.button(OptionsPsd.buttonBack_rect, TEXT_BUTTON_BACK, ButtonType.Normal, 26)) {
 				close();
 			}
+
+			if(RallerixUI.button(OptionsPsd.buttonGameProgress_rect, TEXT_BUTTON_DELETE_SAVE, ButtonType.Normal, 26)) resetDialogActive = true;
 
 			//Restore button
 			if(RallerixUI.button(OptionsPsd.buttonRestore_rect, TEXT_BUTTON_RESTORE, ButtonType.Normal, 26)) {
@@ -904,7 +907,7 @@ public static class Options {
 		//Get the Player's button map XML data, including any changes made, from RAM (no need to re-import it)
 		PlayerSaveData saveData = player.GetSaveData(true);
 		MouseMapSaveData mmap = saveData.mouseMapSaveData[0];
-		return mmap.keyboardMap.ToXmlString();
+		return mmap.mouseMap.ToXmlString();
 	}
 
 	/// <summary>

@@ -92,6 +92,7 @@ public static class SpeedrunSelector {
 		
 		int indexOfAllZones = zoneNames.Length - 1;
 		// The whole-game entry is marked unless every zone is finished.
+		zoneLocked[indexOfAllZones] = allLocked;
 		zoneNames[indexOfAllZones] = TEXT_ALL_LEVELS + " " + (allLocked ? "" : TEXT_LOCKED);
 		
 		int selectedIndex = Speedrun.settings.fullGame ? indexOfAllZones : Speedrun.settings.zone;
