@@ -52,22 +52,39 @@ public static class Program {
 	}
 
 	/// <summary>
-	/// A strip scene holds its camera, its music and its pages; the art is not here, so it gets one
-	/// blank page whose animation runs through the page's frames.
+	/// A strip scene holds its camera, its music and its pages; the art is not here, so each page is
+	/// a blank panel that its composition slides in, and the second page has a sound on its second slide.
 	/// </summary>
 	private static void buildStrip() {
-		GameObject page = new GameObject("Page");
-		page.AddComponent<AfterEffectAnimation>();
 		GameObject root = new GameObject("Strip");
 		root.SetActive(false);
 		root.AddComponent<Camera>();
 		Strip strip = root.AddComponent<Strip>();
 		strip.backgroundTrack = new AudioManager.Sound { clip = AudioClip.Create("StripBackground", 44100 * 60, 2, 44100, false) };
+		AudioManager.Sound turn = new AudioManager.Sound { clip = AudioClip.Create("StripPageTurn", 44100, 2, 44100, false) };
 		strip.pages = new Strip.Page[] {
-			new Strip.Page { root = page, slides = new Strip.Slide[] {
-				new Strip.Slide { beginFrame = 0, sounds = new Strip.SlideSound[0], oneLiners = new Strip.SlideOneLiner[0] } } }
+			stripPage("Page1", new Strip.Slide { beginFrame = 0, sounds = new Strip.SlideSound[0], oneLiners = new Strip.SlideOneLiner[0] }),
+			stripPage("Page2", new Strip.Slide { beginFrame = 0, sounds = new Strip.SlideSound[0], oneLiners = new Strip.SlideOneLiner[0] },
+				new Strip.Slide { beginFrame = 40, sounds = new Strip.SlideSound[] { new Strip.SlideSound { sound = turn, startFrame = 45 } }, oneLiners = new Strip.SlideOneLiner[0] })
 		};
 		root.SetActive(true);
+	}
+
+	/// <summary>
+	/// A page whose composition runs 3 s at 25 frames a second; its layer "Panel" shows from 0.5 s on,
+	/// sliding in from the left and fading in over the first second.
+	/// </summary>
+	private static Strip.Page stripPage(string name, params Strip.Slide[] slides) {
+		GameObject page = new GameObject(name);
+		new GameObject("Panel").transform.SetParent(page.transform);
+		AnimationAEProperty[] properties = new AnimationAEProperty[63];
+		for (int i = 0; i < properties.Length; i++) {
+			float t = Mathf.Clamp01(i / 25f);
+			properties[i] = new AnimationAEProperty { x = (t - 1) * 100, scaleX = 1, scaleY = 1, alpha = t };
+		}
+		AnimationAELayer panel = new AnimationAELayer { name = "Panel", start = 0.5f, end = 3, properties = properties };
+		page.AddComponent<AfterEffectAnimation>().composition = new AnimationAE { name = name, duration = 3, step = 0.04f, layers = new AnimationAELayer[] { panel } };
+		return new Strip.Page { root = page, slides = slides };
 	}
 
 	public static int Main(string[] args) {

@@ -195,6 +195,7 @@ public class FPSInputController : MonoBehaviour
         GameObject characterViewResource = (GameObject)Resources.Load("Character/CharacterView");
         GameObject obj = (GameObject)Instantiate(characterViewResource);
         characterView = obj.GetComponent<CharacterView>();
+        GetComponent<HandEffects>().hand = obj; // the rings follow whichever hand of the view is shown
 
         lastFrameHand = CharacterView.selectedHand;
         originalHandPositionX = characterView.hands[lastFrameHand].transform.localPosition.x;

@@ -256,9 +256,12 @@ public class Hud : MonoBehaviour {
 	}
 
 	private void restart() {
+		Accounts.current.levels[Game.currentLevel].timesReset++;
 		// Cleared here, before the restart callbacks run, so the character goes back to its spawn
-		// point instead of staying at the end of the won run.
+		// point instead of staying at the end of the won run; the fade timer goes back too, or the
+		// next Update would set the flag again first.
 		winUIFinishedFadingIn = false;
+		finishTimer = 0f;
 		gameManager.changeStateNextFrame(GameManager.GameplayState.START_LEVEL_AIM, true);
 	}
 
@@ -310,6 +313,7 @@ public class Hud : MonoBehaviour {
 		HudPsd.draw_aimTextSlot();
 		RallerixUI.label(HudPsd.aimTextSlot_rect, levelNameString(Game.currentLevel), 40);
 		if (HudPsd.button_run()) {
+			Accounts.current.levels[Game.currentLevel].timesStarted++; // the tries of the stats
 			gameManager.changeStateNextFrame(GameManager.GameplayState.IN_GAME);
 		}
 		if (!Game.isEndless() && !Game.isSpeedrun()) {

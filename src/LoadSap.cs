@@ -8,7 +8,7 @@ public class LoadSap : MonoBehaviour
 	{
 		// Each record is a name line, a triangle count, three index lines per triangle, one
 		// skipped line, a vertex count, then three float lines per vertex.
-		StreamReader theReader = File.OpenText ("/Users/Bratenex/Desktop/test.sap");
+		StreamReader theReader = File.OpenText (Application.persistentDataPath + "/test.sap");
 		while (!theReader.EndOfStream){
 			string name = theReader.ReadLine ();
 			int num = int.Parse (theReader.ReadLine ());

@@ -143,6 +143,7 @@ public class Speedrun {
 		speedrunData.score = speedrunData.score == -1 ? score : Mathf.Min(score, speedrunData.score);
 		speedrunData.lastScore = score;
 		speedrunData.timesFinished++;
+		Accounts.flushGameData();
 	}
 
 	/// <summary>

@@ -15,6 +15,8 @@ namespace Steamworks
         public ulong m_SteamID;
 
         public CSteamID(ulong steamID) { m_SteamID = steamID; }
+
+        public override string ToString() { return m_SteamID.ToString(); }
     }
 
     public struct SteamAPICall_t

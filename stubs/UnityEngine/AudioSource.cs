@@ -2,8 +2,13 @@
 // source keeps its settings, its clip, whether it plays and how far in it is. The position advances with the frames
 // in real time (Engine.onFrameEnd, Time.unscaledDeltaTime × pitch); a clip that does not loop stops at its end.
 // With playOnAwake a source starts when its object becomes active, and it stops when disabled.
-// A clip loaded from a placeholder in Resources is 1 second long at 44100 Hz in stereo (AudioClip's defaults);
-// AudioClip.Create makes a clip of any length.
+// A clip loaded from a placeholder in Resources is 44100 Hz stereo, as long as the seconds that the placeholder file
+// holds as plain text (e.g. "12"), or 1 second when the file is empty; the clip finds its file by the name Resources
+// gives it. AudioClip.Create makes a clip of any length.
+using System;
+using System.Globalization;
+using System.IO;
+
 namespace UnityEngine
 {
     public enum AudioRolloffMode
@@ -30,9 +35,40 @@ namespace UnityEngine
 
         public float length { get { return (float)samples / frequency; } }
 
+        // Whether the length is known: set by Create and by the first name (a copy keeps it), so only a clip that
+        // Resources names reads its placeholder.
+        bool sized;
+
+        public override string name
+        {
+            get { return base.name; }
+            set
+            {
+                base.name = value;
+                if (!sized) ReadPlaceholder();
+            }
+        }
+
+        void ReadPlaceholder()
+        {
+            sized = true;
+            string root = Path.Combine(AppContext.BaseDirectory, "Resources");
+            if (!Directory.Exists(root)) return;
+            foreach (string file in Directory.EnumerateFiles(root, name + ".*", SearchOption.AllDirectories))
+            {
+                string extension = Path.GetExtension(file).ToLowerInvariant();
+                if (extension != ".wav" && extension != ".mp3" && extension != ".ogg") continue;
+                float seconds;
+                if (float.TryParse(File.ReadAllText(file).Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) && seconds > 0f)
+                    samples = (int)(seconds * frequency);
+                return;
+            }
+        }
+
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
         {
             AudioClip clip = new AudioClip();
+            clip.sized = true;
             clip.name = name;
             clip.samples = lengthSamples;
             clip.channels = channels;
