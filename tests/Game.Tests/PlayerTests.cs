@@ -1,6 +1,3 @@
-using System.IO;
-using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 [Collection("Game")]
@@ -9,21 +6,13 @@ public class PlayerTests
 	[Fact]
 	public void MainMenuShowsTheCreditsAfterAClickOnCredits()
 	{
-		Engine.Reset();
-		ScriptedInput.Clear();
-		Application.persistentDataPath = Directory.CreateTempSubdirectory("player").FullName;
-		Options.active = false; // a static of the game: a new start has the options closed
-		Program.registerScenes();
-		SceneManager.LoadScene("MainMenu");
-		Engine.Frame(60);
+		TestGame.start();
+		TestGame.scene("MainMenu");
 
-		GUIRecord.Item credits = GUIRecord.items.Find(item => item.text == "Credits");
-		Assert.NotNull(credits);
-		ScriptedInput.Click(credits.rect.center);
-		Engine.Frame(2);
+		TestGame.click("Credits");
 
-		Assert.Contains(GUIRecord.items, item => item.kind == "texture" && item.texture == "credits");
-		Assert.Contains(GUIRecord.items, item => item.text == "Back");
-		Assert.DoesNotContain(GUIRecord.items, item => item.text == "Credits");
+		Assert.True(TestGame.drawnTexture("credits"));
+		Assert.True(TestGame.drawn("Back"));
+		Assert.False(TestGame.drawn("Credits"));
 	}
 }
