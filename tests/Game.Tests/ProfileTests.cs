@@ -1,4 +1,3 @@
-using System.IO;
 using Steamworks;
 using UnityEngine;
 using Xunit;
@@ -6,15 +5,10 @@ using Xunit;
 [Collection("Game")]
 public class ProfileTests
 {
-    static string newSaveFolder()
-    {
-        return Directory.CreateTempSubdirectory("profile").FullName;
-    }
-
     [Fact]
     public void ProfileSavedByFlushComesBackThroughUseAccount()
     {
-        Application.persistentDataPath = newSaveFolder();
+        TestGame.start();
         Accounts.current = Accounts.useAccount("Marty", "alt_id_42");
         Accounts.current.levels[61].finished = true;
         Accounts.current.levels[61].score = 12345;
@@ -36,9 +30,8 @@ public class ProfileTests
     [Fact]
     public void UberSkullOfAFinishedLevelReachesSteam()
     {
-        Engine.Reset();
+        TestGame.start();
         SteamStandIn.Reset();
-        Application.persistentDataPath = newSaveFolder();
         RallerixSteam.init();
         Accounts.current = Accounts.useAccount(RallerixSteam.playerName, "alt_id_" + RallerixSteam.userId.ToString());
         Accounts.current.levels[61].finished = true;

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -33,23 +32,13 @@ public class SlipTests
 
     static void startMenu(Action<MonoBehaviour> update, Action draw)
     {
-        Engine.Reset();
-        Application.persistentDataPath = Directory.CreateTempSubdirectory("slips").FullName;
-        Accounts.current = null;
+        TestGame.start();
         Game.commonInit();
         Game.inFocus = true;
         MenuHost.update = update;
         MenuHost.draw = draw;
         new GameObject("menu").AddComponent<MenuHost>();
         Engine.Frame();
-    }
-
-    static void click(string buttonText)
-    {
-        GUIRecord.Item item = GUIRecord.items.FindLast(i => i.kind == "label" && i.text == buttonText);
-        Assert.NotNull(item);
-        ScriptedInput.Click(item.rect.center);
-        Engine.Frame(2);
     }
 
     [Fact]
@@ -92,8 +81,8 @@ public class SlipTests
     public void FullGameSpeedrunStartsOnceEveryZoneIsFinished()
     {
         bool speedrunLoaded = false;
-        SceneManager.RegisterScene("Speedrun", () => speedrunLoaded = true);
         startMenu(SpeedrunSelector.update, SpeedrunSelector.draw);
+        SceneManager.RegisterScene("Speedrun", () => speedrunLoaded = true);
         foreach (int[] zone in LevelSelector.levelMapping)
             foreach (int level in zone)
                 Accounts.current.levels[level].finished = true;
@@ -101,7 +90,7 @@ public class SlipTests
         SpeedrunSelector.active = true;
         Engine.Frame();
 
-        click("Play");
+        TestGame.click("Play");
         for (int i = 0; i < 600 && !speedrunLoaded; i++)
             Engine.Frame();
 
@@ -112,8 +101,7 @@ public class SlipTests
     [Fact]
     public void MapConfirmOnTheLastFloorDoesNotThrow()
     {
-        Engine.Reset();
-        Application.persistentDataPath = Directory.CreateTempSubdirectory("slips").FullName;
+        TestGame.start();
         Accounts.current = Accounts.useAccount("Marty", "alt_id_8");
         LevelSelector selector = new GameObject("selector").AddComponent<LevelSelector>();
         setField(selector, "zone", 8);
@@ -140,8 +128,8 @@ public class SlipTests
         Options.active = true;
         Engine.Frame();
 
-        click("Delete Save");
-        click("Yes");
+        TestGame.click("Delete Save");
+        TestGame.click("Yes");
 
         Assert.False(Accounts.current.levels[61].finished);
         Assert.Equal(0, Accounts.current.skullsNormal);
