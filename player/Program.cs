@@ -49,42 +49,36 @@ public static class Program {
 			root.SetActive(true);
 		});
 		SceneManager.RegisterScene("PropsDebug", () => new GameObject("PropsDebug").AddComponent<PropsDebug>());
+		SceneManager.RegisterScene("CurveEditor", () => new GameObject("CurveEditor").AddComponent<CurveEditor>());
+		SceneManager.RegisterScene("DEBUGPlatformSpawner", () => {
+			DEBUGPlatformSpawner spawner = new GameObject("DEBUGPlatformSpawner").AddComponent<DEBUGPlatformSpawner>();
+			spawner.SpawningPlatformPrefab = Resources.Load<GameObject>("Props/SpawningPlatformPrefab");
+		});
+		SceneManager.RegisterScene("LoadSap", () => new GameObject("LoadSap").AddComponent<LoadSap>());
 	}
 
 	/// <summary>
-	/// A strip scene holds its camera, its music and its pages; the art is not here, so each page is
-	/// a blank panel that its composition slides in, and the second page has a sound on its second slide.
+	/// A strip scene holds its camera, its music and its pages; the art, timing and sounds are not
+	/// here, so the music is a blank clip and each page is blank with one slide.
 	/// </summary>
 	private static void buildStrip() {
 		GameObject root = new GameObject("Strip");
 		root.SetActive(false);
 		root.AddComponent<Camera>();
 		Strip strip = root.AddComponent<Strip>();
-		strip.backgroundTrack = new AudioManager.Sound { clip = AudioClip.Create("StripBackground", 44100 * 60, 2, 44100, false) };
-		AudioManager.Sound turn = new AudioManager.Sound { clip = AudioClip.Create("StripPageTurn", 44100, 2, 44100, false) };
-		strip.pages = new Strip.Page[] {
-			stripPage("Page1", new Strip.Slide { beginFrame = 0, sounds = new Strip.SlideSound[0], oneLiners = new Strip.SlideOneLiner[0] }),
-			stripPage("Page2", new Strip.Slide { beginFrame = 0, sounds = new Strip.SlideSound[0], oneLiners = new Strip.SlideOneLiner[0] },
-				new Strip.Slide { beginFrame = 40, sounds = new Strip.SlideSound[] { new Strip.SlideSound { sound = turn, startFrame = 45 } }, oneLiners = new Strip.SlideOneLiner[0] })
-		};
+		strip.backgroundTrack = new AudioManager.Sound { clip = Resources.Load<AudioClip>("Audio/Sounds/Strip_backgroundTrack") };
+		strip.pages = new Strip.Page[] { stripPage("Page1"), stripPage("Page2") };
 		root.SetActive(true);
 	}
 
 	/// <summary>
-	/// A page whose composition runs 3 s at 25 frames a second; its layer "Panel" shows from 0.5 s on,
-	/// sliding in from the left and fading in over the first second.
+	/// An empty page whose composition only lasts 3 s, counted in frames of 0.04 s.
 	/// </summary>
-	private static Strip.Page stripPage(string name, params Strip.Slide[] slides) {
+	private static Strip.Page stripPage(string name) {
 		GameObject page = new GameObject(name);
-		new GameObject("Panel").transform.SetParent(page.transform);
-		AnimationAEProperty[] properties = new AnimationAEProperty[63];
-		for (int i = 0; i < properties.Length; i++) {
-			float t = Mathf.Clamp01(i / 25f);
-			properties[i] = new AnimationAEProperty { x = (t - 1) * 100, scaleX = 1, scaleY = 1, alpha = t };
-		}
-		AnimationAELayer panel = new AnimationAELayer { name = "Panel", start = 0.5f, end = 3, properties = properties };
-		page.AddComponent<AfterEffectAnimation>().composition = new AnimationAE { name = name, duration = 3, step = 0.04f, layers = new AnimationAELayer[] { panel } };
-		return new Strip.Page { root = page, slides = slides };
+		page.AddComponent<AfterEffectAnimation>().composition = new AnimationAE { duration = 3, step = 0.04f };
+		Strip.Slide slide = new Strip.Slide { beginFrame = 0, sounds = new Strip.SlideSound[0], oneLiners = new Strip.SlideOneLiner[0] };
+		return new Strip.Page { root = page, slides = new Strip.Slide[] { slide } };
 	}
 
 	public static int Main(string[] args) {

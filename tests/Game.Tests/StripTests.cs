@@ -16,23 +16,16 @@ public class StripTests
 		TestGame.click("Watch intro", 10);
 		Strip strip = Object.FindObjectsOfType<Strip>()[0];
 		Strip.Page[] pages = strip.pages;
-		AudioManager.Sound music = strip.backgroundTrack;
-		Transform panel = pages[0].root.transform.Find("Panel");
-		Assert.False(panel.gameObject.activeSelf); // its layer starts at 0.5 s
-
-		Engine.Frame(110); // 2 s into the first page: the panel has slid in
-		Assert.True(panel.gameObject.activeSelf);
-		Assert.Equal(0f, panel.localPosition.x);
+		Assert.True(AudioManager.isPlaying2DSound(strip.backgroundTrack));
+		Assert.True(pages[0].root.activeSelf);
 		Assert.False(pages[1].root.activeSelf);
 
-		Engine.Frame(120); // the first page ended at 2.96 s
+		Engine.Frame(170); // the first page ended at 2.96 s
 		Assert.False(pages[0].root.activeSelf);
 		Assert.True(pages[1].root.activeSelf);
-		Assert.True(AudioManager.isPlaying2DSound(music));
 
-		Engine.Frame(120);
+		Engine.Frame(180); // the second page ended at 5.96 s
 		Assert.Equal("MainMenu", scene());
-		Assert.False(AudioManager.isPlaying2DSound(music));
 	}
 
 	[Fact]

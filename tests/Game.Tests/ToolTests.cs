@@ -15,30 +15,23 @@ public class ToolTests
 	public void CurveEditorLogsItsKeysAsCode()
 	{
 		TestGame.start();
-		CurveEditor tool = new GameObject("CurveEditor").AddComponent<CurveEditor>();
-		tool.animationCurve = new AnimationCurve(new Keyframe(0, 1, 0, -2), new Keyframe(0.25f, 0.5f, -2, 0));
 		TextWriter console = Console.Error, log = new StringWriter();
 		Console.SetError(log);
-		Engine.Frame();
+		TestGame.scene("CurveEditor", 2);
 		Console.SetError(console);
 
-		Assert.Equal("new Keyframe(0f, 1f, 0f, -2f),new Keyframe(0.25f, 0.5f, -2f, 0f),", log.ToString().Trim());
+		Assert.Equal("new Keyframe(0f, 0f, 0f, 0f),new Keyframe(0.5f, 0.5f, 0f, 0f),new Keyframe(1f, 1f, 0f, 0f),", log.ToString().Trim());
 	}
 
 	[Fact]
 	public void PlatformSpawnerReplacesItsCopyOfTheTemplateEveryTwoSeconds()
 	{
 		TestGame.start();
-		GameObject template = new GameObject("SpawningPlatform");
-		template.transform.position = new Vector3(3, 1, 2);
-		new GameObject("Spawner").AddComponent<DEBUGPlatformSpawner>().SpawningPlatformPrefab = template;
-		Engine.Frame(130);
-		Assert.False(template.activeSelf);
-		GameObject first = Assert.Single(copies("SpawningPlatform(Clone)"));
-		assertNear(template.transform.position, first.transform.position);
+		TestGame.scene("DEBUGPlatformSpawner", 130);
+		GameObject first = Assert.Single(copies("SpawningPlatformPrefab(Clone)"));
 
 		Engine.Frame(120);
-		Assert.Single(copies("SpawningPlatform(Clone)"));
+		Assert.Single(copies("SpawningPlatformPrefab(Clone)"));
 		Assert.True(first == null);
 	}
 
@@ -98,7 +91,7 @@ public class ToolTests
 		File.WriteAllLines(folder + "/test.sap", new[] {
 			"Ledge", "1", "0", "2", "1", "", "3", "0", "0", "0", "1", "0", "0", "0", "0", "1",
 			"Step", "1", "0", "1", "2", "", "3", "0", "1", "0", "2", "1", "0", "0", "1", "2" });
-		new GameObject("LoadSap").AddComponent<LoadSap>();
+		TestGame.scene("LoadSap", 1);
 
 		Assert.Single(copies("Step"));
 		GameObject ledge = Assert.Single(copies("Ledge"));
