@@ -7,7 +7,7 @@ public class Strings
 
 	/// <summary>
 	/// The helliku signs of floor 8, slots 3 to 10 (one per LevelSelector.hellikuLevels entry), each
-	/// three lines, first line first. The verses are content the first commit lacks: the lines are
+	/// three lines, first line first. The verses are not included: the lines are
 	/// left empty.
 	/// </summary>
 	public static string[][] hellikuCollection =

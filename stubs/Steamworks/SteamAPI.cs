@@ -28,11 +28,6 @@ namespace Steamworks
             return true;
         }
 
-        public static bool IsSteamRunning()
-        {
-            return true;
-        }
-
         /// Delivers the completed results of the calls whose CallResult was set before this run;
         /// calls made by those callbacks are delivered on the next run.
         public static void RunCallbacks()

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Audio's AudioMixer and AudioMixerGroup: a mixer keeps its exposed float parameters by
-// name (nothing is mixed); a group names its mixer.
+// name (nothing is mixed); a group is a plain object.
 using System.Collections.Generic;
 
 namespace UnityEngine.Audio
@@ -23,6 +23,5 @@ namespace UnityEngine.Audio
 
     public class AudioMixerGroup : Object
     {
-        public AudioMixer audioMixer;
     }
 }

@@ -14,14 +14,12 @@ namespace UnityEngine
     public enum AudioRolloffMode
     {
         Logarithmic = 0,
-        Linear = 1,
-        Custom = 2
+        Linear = 1
     }
 
     public enum AudioDataLoadState
     {
         Unloaded = 0,
-        Loading = 1,
         Loaded = 2,
         Failed = 3
     }

@@ -7,8 +7,6 @@ namespace UnityEngine
 {
     public enum FocusType
     {
-        Native = 0,
-        Keyboard = 1,
         Passive = 2
     }
 

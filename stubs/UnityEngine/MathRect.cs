@@ -29,11 +29,9 @@ namespace UnityEngine
         public float xMax { get { return m_Width + m_XMin; } }
         public float yMax { get { return m_Height + m_YMin; } }
 
-        public Vector2 position { get { return new Vector2(m_XMin, m_YMin); } }
         public Vector2 size { get { return new Vector2(m_Width, m_Height); } }
         public Vector2 center { get { return new Vector2(x + m_Width / 2f, y + m_Height / 2f); } }
         public Vector2 min { get { return new Vector2(xMin, yMin); } }
-        public Vector2 max { get { return new Vector2(xMax, yMax); } }
 
         public bool Contains(Vector2 point)
         {
@@ -44,12 +42,6 @@ namespace UnityEngine
         {
             return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
         }
-
-        public static bool operator ==(Rect a, Rect b)
-        {
-            return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height;
-        }
-        public static bool operator !=(Rect a, Rect b) { return !(a == b); }
 
         public bool Equals(Rect other)
         {

@@ -58,7 +58,6 @@ namespace UnityEngine
             return null;
         }
 
-        public bool isPlaying { get { Own(); return playing.Count > 0; } }
 
         public bool IsPlaying(string name) { Own(); return playing.ContainsKey(name); }
 

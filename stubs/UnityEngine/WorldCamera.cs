@@ -7,13 +7,11 @@ namespace UnityEngine
     {
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
 
         // Normalised viewport rectangle on the screen.
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
         public int pixelWidth { get { return (int)(Screen.width * rect.width); } }
-        public int pixelHeight { get { return (int)(Screen.height * rect.height); } }
 
         // The first enabled camera tagged "MainCamera".
         public static Camera main

@@ -37,8 +37,6 @@ namespace UnityEngine
             }
         }
 
-        public int vertexCount { get { return m_Vertices.Length; } }
-
         public Vector3[] normals
         {
             get { return (Vector3[])m_Normals.Clone(); }

@@ -74,13 +74,6 @@ namespace UnityEngine
 
         public void SetFloat(string name, float value) { Own(); floats[name] = value; }
 
-        public float GetFloat(string name)
-        {
-            Own();
-            float value;
-            return floats.TryGetValue(name, out value) ? value : 0f;
-        }
-
         public void SetColor(string name, Color value) { Own(); colors[name] = value; }
 
         public Color GetColor(string name)
@@ -117,8 +110,6 @@ namespace UnityEngine
         }
 
         public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
-
-        public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
 
         // Uploads to the GPU in Unity; the pixels are already where they are read from here.
         public void Apply() { }
@@ -259,7 +250,6 @@ namespace UnityEngine
     public enum FogMode
     {
         Linear = 1,
-        Exponential = 2,
         ExponentialSquared = 3
     }
 

@@ -21,7 +21,7 @@ public class EndlessTests
 	{
 		List<string> course = new List<string>();
 		foreach (Algorithm.Platform platform in packet.platforms)
-			course.Add(platform.position + " " + platform.renderMesh.GetMesh().vertexCount);
+			course.Add(platform.position + " " + platform.renderMesh.GetMesh().vertices.Length);
 		foreach (Algorithm.Instance instance in packet.instances)
 			course.Add(instance.id + " " + instance.position);
 		return course;
@@ -35,7 +35,7 @@ public class EndlessTests
 		Assert.Equal(State.IN_GAME, manager.gameplayState);
 		Transform spawnPlatform = Game.level.transform.Find("platform 0");
 		Assert.Equal(new Vector3(16f, 14f, -2f), spawnPlatform.position);
-		Assert.True(spawnPlatform.GetComponent<MeshFilter>().sharedMesh.vertexCount > 0);
+		Assert.True(spawnPlatform.GetComponent<MeshFilter>().sharedMesh.vertices.Length > 0);
 		Assert.NotEmpty(spawnPlatform.gameObject.GetComponents<MeshCollider>());
 		Assert.True(furthest() > 100f);
 
