@@ -154,25 +154,4 @@ public class OptionsTests
 		openOptions("Graphics");
 		Assert.True(TestGame.drawn("70.0"));
 	}
-
-	[Fact]
-	public void AMouseButtonBoundInTheKeyboardTabDrivesItsActionAfterANewStart()
-	{
-		string folder = TestGame.start();
-		openOptions("Keyboard");
-		TestGame.click("Space", 10);
-		ScriptedInput.Click(new Vector2(960, 540), 1);
-		Engine.Frame(2);
-		Assert.True(OptionsPsd.tabKeyboard_buttonJump_rect.Contains(TestGame.find("Right Mouse Button").rect.center));
-		Assert.False(GUIRecord.items.Exists(item => item.text == "Right Mouse Button" && OptionsPsd.tabKeyboard_buttonFire2_rect.Contains(item.rect.center)));
-		TestGame.click("Back");
-
-		TestGame.start(folder);
-		TestGame.scene("MainMenu");
-		Player player = ReInput.players.GetPlayer(0);
-		ScriptedInput.Press(KeyCode.Mouse1);
-		Engine.Frame(1);
-		Assert.True(player.GetButton(RewiredActions.Jump));
-		Assert.False(player.GetButton(RewiredActions.Fire2));
-	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -8,37 +7,18 @@ using Xunit;
 public class SlipTests
 {
     /// <summary>
-    /// Draws and updates a menu screen the way MainMenu does.
+    /// A new start in the main menu with a profile that an earlier start saved through the game.
     /// </summary>
-    class MenuHost : MonoBehaviour
+    static string startWithSavedProfile(Action<Accounts> profile)
     {
-        public static Action<MonoBehaviour> update;
-        public static Action draw;
-
-        void Update()
-        {
-            GameCursor.performUpdate();
-            update(this);
-        }
-
-        void OnGUI()
-        {
-            RallerixUI.recalculateMatrices();
-            RallerixUI.stashAndReplaceMatrix(RallerixUI.responsiveMiddleCenter);
-            draw();
-            RallerixUI.unstashMatrix();
-        }
-    }
-
-    static void startMenu(Action<MonoBehaviour> update, Action draw)
-    {
-        TestGame.start();
-        Game.commonInit();
-        Game.inFocus = true;
-        MenuHost.update = update;
-        MenuHost.draw = draw;
-        new GameObject("menu").AddComponent<MenuHost>();
-        Engine.Frame();
+        string save = TestGame.start();
+        TestGame.scene("MainMenu");
+        Accounts.current.introData = 3;
+        profile(Accounts.current);
+        Accounts.flushGameData();
+        TestGame.start(save);
+        TestGame.scene("MainMenu");
+        return save;
     }
 
     [Fact]
@@ -80,61 +60,63 @@ public class SlipTests
     [Fact]
     public void FullGameSpeedrunStartsOnceEveryZoneIsFinished()
     {
-        bool speedrunLoaded = false;
-        startMenu(SpeedrunSelector.update, SpeedrunSelector.draw);
-        SceneManager.RegisterScene("Speedrun", () => speedrunLoaded = true);
-        foreach (int[] zone in LevelSelector.levelMapping)
-            foreach (int level in zone)
-                Accounts.current.levels[level].finished = true;
-        Speedrun.settings.fullGame = true;
-        SpeedrunSelector.active = true;
-        Engine.Frame();
+        startWithSavedProfile(account => {
+            foreach (int[] zone in LevelSelector.levelMapping)
+                foreach (int level in zone)
+                    account.levels[level].finished = true;
+        });
+        TestGame.click("Speedrun", 10);
+        for (int i = 0; i < LevelSelector.levelMapping.Length; i++)
+        {
+            ScriptedInput.Click(SpeedrunSelectorPsd.zones_area_rect.min + ListPsd.nextNormal_rect.center);
+            Engine.Frame(2);
+        }
+        TestGame.click("Play", 120);
 
-        TestGame.click("Play");
-        for (int i = 0; i < 600 && !speedrunLoaded; i++)
-            Engine.Frame();
-
-        Assert.True(speedrunLoaded);
+        Assert.Equal("Speedrun", SceneManager.GetActiveScene().name);
         Assert.True(Speedrun.settings.fullGame);
+        Assert.Equal(Speedrun.getFirstLevel(), Game.currentLevel);
     }
 
     [Fact]
-    public void MapConfirmOnTheLastFloorDoesNotThrow()
+    public void ElevatorOnTheLastFloorShakesAsLocked()
     {
-        TestGame.start();
-        Accounts.current = Accounts.useAccount("Marty", "alt_id_8");
-        LevelSelector selector = new GameObject("selector").AddComponent<LevelSelector>();
-        setField(selector, "zone", 8);
-        setField(selector, "selectedSlot", LevelSelector.SLOT_ELEVATOR);
+        startWithSavedProfile(account => {
+            for (int zone = 0; zone < 8; zone++)
+                account.levels[LevelSelector.levelMapping[zone][LevelSelector.SLOT_BOSS]].skullWonTier = 1;
+        });
+        TestGame.click("Single Player", 120);
+        TestGame.key(KeyCode.UpArrow, 30);
+        for (int floor = 0; floor < 8; floor++)
+            TestGame.key(KeyCode.DownArrow, 120);
+        Assert.True(TestGame.drawn("Elevator (Floor -9)"));
+        Vector3 camera = Camera.main.transform.position;
 
-        typeof(LevelSelector).GetMethod("playSelected", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(selector, null);
-
-        // There is no floor below: the elevator shakes as locked.
-        Assert.NotEqual(-1f, (float)typeof(LevelSelector).GetField("tryLockedTimestamp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(selector));
-    }
-
-    static void setField(object target, string name, object value)
-    {
-        target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+        // There is no floor below: the camera nudges forward and the selector stays.
+        TestGame.key(KeyCode.Return, 6);
+        Assert.NotEqual(camera, Camera.main.transform.position);
+        Engine.Frame(60);
+        Assert.Equal(camera, Camera.main.transform.position);
+        Assert.Equal("LevelSelector", SceneManager.GetActiveScene().name);
+        Assert.True(TestGame.drawn("Elevator (Floor -9)"));
     }
 
     [Fact]
     public void DeleteSaveResetsTheProfile()
     {
-        startMenu(behaviour => Options.update(), Options.draw);
-        Accounts.current.levels[61].finished = true;
-        Accounts.current.skullsNormal = 5;
-        Accounts.flushGameData();
-        Options.active = true;
-        Engine.Frame();
+        string save = startWithSavedProfile(account => {
+            account.levels[61].finished = true;
+            account.skullsNormal = 5;
+        });
+        TestGame.click("Options");
 
         TestGame.click("Delete Save");
         TestGame.click("Yes");
 
         Assert.False(Accounts.current.levels[61].finished);
         Assert.Equal(0, Accounts.current.skullsNormal);
-        Accounts.current = null;
-        Game.commonInit();
+        TestGame.start(save);
+        TestGame.scene("MainMenu");
         Assert.False(Accounts.current.levels[61].finished);
     }
 }
