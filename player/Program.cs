@@ -17,6 +17,7 @@ public static class Program {
 		SceneManager.RegisterScene("LevelSelector", () => {
 			GameObject camera = new GameObject("SelectorCamera");
 			camera.tag = "MainCamera";
+			camera.transform.position = new Vector3(0f, 10f, 0f); // in the hub's elevator: Level_118 stands at y = 10
 			camera.AddComponent<Camera>();
 			camera.AddComponent<Smaa.SMAA>();
 			camera.AddComponent<SSAOPro>();
