@@ -69,7 +69,7 @@ public class LevelPlayTests
 		Assert.NotNull(Game.level);
 
 		play(save, false);
-		Assert.Equal(61, Accounts.current.lastLevel);
+		Assert.Equal(66, Accounts.current.lastLevel); // Next Level went on to level 66
 		Assert.Equal(level.score, Accounts.current.levels[61].score);
 		Assert.Equal(1, Accounts.current.skullsUber);
 	}

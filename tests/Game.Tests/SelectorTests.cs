@@ -6,20 +6,24 @@ using Xunit;
 [Collection("Game")]
 public class SelectorTests
 {
-	int launched = -1;
-
 	/// <summary>
-	/// A new start with the intro already seen, in the level selector opened from the main menu. The
-	/// Game scene only notes the level it was asked for, as the game's own load would reset it.
+	/// A new start with the intro already seen, in the level selector opened from the main menu.
 	/// </summary>
 	void openSelector(Action<Accounts> profile = null)
 	{
 		TestGame.start();
-		SceneManager.RegisterScene("Game", () => launched = Accounts.current.lastLevel);
+		ScriptedInput.MoveMouse(LevelPlayTests.middle); // rests there, on a level's run button once it opens
 		TestGame.scene("MainMenu");
 		Accounts.current.introData = 3;
 		profile?.Invoke(Accounts.current);
 		TestGame.click("Single Player", 120);
+	}
+
+	static void assertLevelLaunched(int level)
+	{
+		Assert.Equal("Game", SceneManager.GetActiveScene().name);
+		Assert.Equal(level, Game.currentLevel);
+		Assert.Equal(level, Accounts.current.lastLevel);
 	}
 
 	static string valueBeside(string label)
@@ -29,24 +33,22 @@ public class SelectorTests
 	}
 
 	[Fact]
-	public void LevelChosenInTheSelectorIsLaunched()
+	public void LevelChosenInTheSelectorIsPlayedAndCreditedToIt()
 	{
-		openSelector(account => {
-			LevelData level = account.levels[66];
-			level.timesFinished = 4;
-			level.timesDied = 3;
-			level.timesReset = 2;
-			level.timesStarted = 9;
-		});
+		openSelector();
 
 		TestGame.key(KeyCode.RightArrow, 30);
-		Assert.Equal("4", valueBeside("Finishes"));
-		Assert.Equal("3", valueBeside("Deaths"));
-		Assert.Equal("2", valueBeside("Restarts"));
-		Assert.Equal("9", valueBeside("Tries"));
 		TestGame.key(KeyCode.Return, 120);
+		assertLevelLaunched(66);
+		LevelPlayTests.clickRun();
+		Engine.Frame(60); // falls into the exit
+		TestGame.click("Map", 120);
 
-		Assert.Equal(66, launched);
+		Assert.Equal("LevelSelector", SceneManager.GetActiveScene().name);
+		Assert.True(Accounts.current.levels[66].finished);
+		Assert.False(Accounts.current.levels[61].finished);
+		Assert.Equal("1", valueBeside("Finishes"));
+		Assert.Equal("1", valueBeside("Tries"));
 	}
 
 	[Fact]
@@ -63,7 +65,7 @@ public class SelectorTests
 		TestGame.key(KeyCode.RightArrow, 30);
 		TestGame.key(KeyCode.Return, 120);
 
-		Assert.Equal(LevelSelector.levelMapping[1][0], launched);
+		assertLevelLaunched(LevelSelector.levelMapping[1][0]);
 	}
 
 	[Fact]
@@ -82,11 +84,11 @@ public class SelectorTests
 		TestGame.key(KeyCode.LeftArrow, 30);
 		Assert.True(TestGame.drawn("7/8"));
 		TestGame.key(KeyCode.Return, 120);
-		Assert.Equal(-1, launched);
+		Assert.Equal("LevelSelector", SceneManager.GetActiveScene().name);
 		TestGame.key(KeyCode.RightArrow, 30);
 		TestGame.key(KeyCode.Return, 120);
 
-		Assert.Equal(LevelSelector.levelMapping[0][LevelSelector.SLOT_TAUNT], launched);
+		assertLevelLaunched(LevelSelector.levelMapping[0][LevelSelector.SLOT_TAUNT]);
 	}
 
 	[Fact]

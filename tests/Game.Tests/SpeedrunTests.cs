@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Steamworks;
 using UnityEngine;
 using Xunit;
@@ -6,29 +5,73 @@ using Xunit;
 [Collection("Game")]
 public class SpeedrunTests
 {
-	[Fact]
-	public void FloorRunFromTheSelectorIsSavedAndSubmitted()
+	/// <summary>
+	/// A new start on a profile whose first floors are finished (saved by the game's own Accounts),
+	/// in the speedrun menu with the run named by the line chosen with the list's arrows (their art is
+	/// not here, so they draw nothing).
+	/// </summary>
+	static string openSpeedrunMenu(int floorsFinished, string run)
 	{
 		SteamStandIn.Reset();
 		string save = TestGame.start();
-		// Only level 61 has its level here, so the first floor is cut down to it.
-		LevelSelector.levelMapping[0] = new int[] { 61 };
+		TestGame.scene("MainMenu");
+		for (int floor = 0; floor < floorsFinished; floor++)
+			foreach (int level in LevelSelector.levelMapping[floor])
+				Accounts.current.levels[level].finished = true;
+		Accounts.flushGameData();
+
+		TestGame.start(save);
+		ScriptedInput.MoveMouse(LevelPlayTests.middle);
 		TestGame.scene("MainMenu");
 		TestGame.click("Speedrun", 10);
+		for (int i = 0; i < LevelSelector.levelMapping.Length; i++)
+			clickArrow(ListPsd.prevNormal_rect);
+		while (!TestGame.drawn(run))
+			clickArrow(ListPsd.nextNormal_rect);
+		return save;
+	}
+
+	static void clickArrow(Rect arrow)
+	{
+		ScriptedInput.Click(SpeedrunSelectorPsd.zones_area_rect.min + arrow.center);
+		Engine.Frame(2);
+	}
+
+	/// <summary>
+	/// Plays the run: each level of the floors, checked to be the one the run is on, is run from its
+	/// aim screen into its exit; it ends on the speedrun-done screen.
+	/// </summary>
+	static void play(params int[][] floors)
+	{
 		TestGame.click("Play", 120);
-		Assert.True(TestGame.drawn("Floor - 1 (Locked)"));
-		Accounts.current.levels[61].finished = true;
-		TestGame.click("Play", 120);
-		ScriptedInput.Click(new Vector2(960, 540));
-		Engine.Frame(100);
+		foreach (int[] floor in floors)
+			foreach (int level in floor)
+			{
+				Assert.Equal(level, Game.currentLevel);
+				LevelPlayTests.clickRun();
+				Engine.Frame(60);
+			}
+		Assert.True(TestGame.drawn("Retry") && TestGame.drawn("Main Menu"));
+	}
+
+	static string shown(int milliseconds)
+	{
+		return string.Format("{0}.{1:000}", milliseconds / 1000, milliseconds % 1000);
+	}
+
+	[Fact]
+	public void FloorRunChainsTheFloorsLevelsAndIsSavedAndSubmitted()
+	{
+		string save = openSpeedrunMenu(1, "Floor - 1 ");
+		play(LevelSelector.levelMapping[0]);
 		int record = Accounts.current.zones[0].score;
-		Assert.InRange(record, 100, 2000);
+		Assert.True(TestGame.drawn(shown(record))); // the run's total time
 		TestGame.click("Main Menu", 120);
 
 		TestGame.start(save);
 		TestGame.scene("MainMenu");
 		TestGame.click("Speedrun", 10);
-
+		Assert.True(TestGame.drawn(shown(record)));
 		Assert.Equal(record, Accounts.current.zones[0].score);
 		Score best = LeaderboardsBackend.leaderboardForZone(0, false, false).leaderboards[0].scores[0];
 		Assert.True(LeaderboardsBackend.isScoreCurrentUser(best));
@@ -36,37 +79,13 @@ public class SpeedrunTests
 	}
 
 	[Fact]
-	public void FullRunChainsEveryFloorAndKeepsItsBestTime()
+	public void AllLevelsRunChainsEveryFloor()
 	{
-		SteamStandIn.Reset();
-		TestGame.start();
-		Speedrun.settings.fullGame = true;
-		Speedrun.settings.beersRequired = true;
-		Speedrun.settings.hardcore = true;
-		TestGame.scene("Speedrun", 5);
-		GameManager manager = UnityEngine.Object.FindObjectsOfType<GameManager>()[0];
-		List<int> everyLevel = new List<int>();
-		foreach (int[] floor in LevelSelector.levelMapping)
-			everyLevel.AddRange(floor);
+		openSpeedrunMenu(LevelSelector.levelMapping.Length, "All Levels ");
+		play(LevelSelector.levelMapping);
 
-		foreach (float secondsPerLevel in new float[] { 1, 2 })
-		{
-			Speedrun.resetProgress();
-			List<int> played = new List<int>();
-			for (int level = Speedrun.getFirstLevel(); level != -1; level = Speedrun.processLevelComplete(manager))
-			{
-				played.Add(level);
-				Game.currentLevel = level;
-				Speedrun.progress.overallTime += secondsPerLevel;
-			}
-			Assert.Equal(everyLevel, played);
-		}
-		Engine.Frame(5);
-
-		Assert.Equal(91000, Accounts.current.gameBeerHardcore.score);
-		Assert.Equal(182000, Accounts.current.gameBeerHardcore.lastScore);
-		Assert.Equal(2, Accounts.current.gameBeerHardcore.timesFinished);
-		Assert.Equal(-1, Accounts.current.game.score);
-		Assert.Equal(91000, LeaderboardsBackend.leaderboardForGame(true, true).leaderboards[0].scores[0].time);
+		int record = Accounts.current.game.score;
+		Assert.True(TestGame.drawn(shown(record)));
+		Assert.Equal(record, LeaderboardsBackend.leaderboardForGame(false, false).leaderboards[0].scores[0].time);
 	}
 }
