@@ -658,7 +658,9 @@ public class GameManager : MonoBehaviour {
 				}
 			}
 
-			int placePrediction = int.MaxValue;
+			// Slower than every entry, the run takes the place after them: the board's count, no
+			// place (10) below a full top ten.
+			int placePrediction = Mathf.Min(leaderboard.count, 10);
 			for (int i = 0; i < Mathf.Min(leaderboard.count, 10); ++i) {
 				// Scores are in milliseconds and sorted ascending. The first entry slower than
 				// this run is the place the run would take. Example: times 9000, 9500, 11000 and a
