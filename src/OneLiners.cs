@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Audio;
 
 /// <summary>
 /// Voice lines with subtitles. The component sits on the Audio/AudioManager prefab, so it lives as
@@ -20,12 +19,6 @@ public class OneLiners : MonoBehaviour {
 	/// Seconds without moving or looking around before a standing-still line is spoken.
 	/// </summary>
 	const float STANDING_STILL_TIME = 15f;
-
-	/// <summary>
-	/// The mixer group the voices play through: the group of AudioManager.masterMixer whose volume
-	/// AudioManager drives with "VoicesVolume" (master and voices volume, and their mutes).
-	/// </summary>
-	public AudioMixerGroup voicesOutput;
 
 	[Serializable]
 	public class OneLiner {
@@ -143,15 +136,13 @@ public class OneLiners : MonoBehaviour {
 		voice.volume = 1f;
 		voice.pitch = 1f;
 		voice.spatialBlend = 0f; // 2d
-		voice.outputAudioMixerGroup = voicesOutput;
 	}
 
 	/// <summary>
-	/// A new screen ends the line spoken on the previous one.
+	/// The line being spoken goes on: a scene stops the voices itself when it leaves, and a line
+	/// that the new screen's start has just begun must be heard.
 	/// </summary>
 	public static void changeState(State newState) {
-		if (newState != state)
-			stopSpeaking();
 		state = newState;
 	}
 
