@@ -12,8 +12,8 @@ public class AfterEffectAnimation : MonoBehaviour {
 	/// </summary>
 	public AnimationAE composition;
 
-	public bool isPlaying { get; private set; }
-	public int currentFrame { get; private set; }
+	public bool isPlaying;
+	public int currentFrame;
 
 	public int lastFrame {
 		get { return Mathf.Max(0, Mathf.CeilToInt(composition.duration / composition.step) - 1); }

@@ -38,12 +38,12 @@ public static class Replay {
 	/// <summary>
 	/// The last run recorded, the one that is played back.
 	/// </summary>
-	public static Recording replay { get; private set; }
+	public static Recording replay;
 
 	/// <summary>
 	/// True from playFromStart until the end of the run is reached or a new run starts recording.
 	/// </summary>
-	public static bool playing { get; private set; }
+	public static bool playing;
 
 	private static bool recording;
 	/// <summary>
@@ -228,7 +228,10 @@ public static class Replay {
 		GameObject target = recordedEvent.data >= 0 ? Game.levelObjects[recordedEvent.data] : null;
 		switch (recordedEvent.type) {
 			case ReplayEvent.FIRE1:
+				// A replayed shot is no new shot of the player's: the count stays as it was.
+				int shotCount = Accounts.current.fireballsShotCount;
 				controller.shootFireball();
+				Accounts.current.fireballsShotCount = shotCount;
 				break;
 			case ReplayEvent.FIRE2:
 				controller.doFire2();
@@ -289,7 +292,7 @@ public static class Replay {
 	/// <summary>
 	/// A short summary of a run that goes up with its leaderboard score (Steam keeps at most 64
 	/// ints of details): the number of samples, the run's length and start time, where it began and
-	/// ended, how many events of each kind it has, and a checksum of the whole recording.
+	/// ended, and how many events of each kind it has.
 	/// </summary>
 	public static byte[] replaySummary(Recording run) {
 		int eventKinds = System.Enum.GetValues(typeof(ReplayEvent)).Length;
@@ -302,7 +305,6 @@ public static class Replay {
 
 		MemoryStream stream = new MemoryStream();
 		BinaryWriter writer = new BinaryWriter(stream);
-		writer.Write((byte)1); // summary version
 		writer.Write(run.frames.Count);
 		writer.Write(last.time);
 		writer.Write(run.timeOffset);
@@ -311,7 +313,6 @@ public static class Replay {
 		foreach (int count in eventCounts) {
 			writer.Write((ushort)Mathf.Min(count, ushort.MaxValue));
 		}
-		writer.Write(checksum(run));
 		writer.Flush();
 		return stream.ToArray();
 	}
@@ -320,34 +321,5 @@ public static class Replay {
 		writer.Write(vector.x);
 		writer.Write(vector.y);
 		writer.Write(vector.z);
-	}
-
-	/// <summary>
-	/// FNV-1a over every sample and event of the run.
-	/// </summary>
-	private static uint checksum(Recording run) {
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
-		foreach (Frame frame in run.frames) {
-			writer.Write(frame.time);
-			writeVector(writer, frame.position);
-			writer.Write(frame.yaw);
-			writer.Write(frame.pitch);
-			writer.Write(frame.forwardInput);
-		}
-		foreach (Event recordedEvent in run.events) {
-			writer.Write(recordedEvent.time);
-			writer.Write((int)recordedEvent.type);
-			writer.Write(recordedEvent.data);
-			writer.Write(recordedEvent.hasProjectileData);
-			writeVector(writer, recordedEvent.projectileData);
-		}
-		writer.Flush();
-
-		uint hash = 2166136261;
-		foreach (byte b in stream.ToArray()) {
-			hash = (hash ^ b) * 16777619;
-		}
-		return hash;
 	}
 }
