@@ -24,6 +24,10 @@ public class Hud : MonoBehaviour {
 	public static float showBeerCollectedMessageTimestamp = -1f;
 	public static int sensorMessage = -1;
 	public static bool winUIFinishedFadingIn;
+	/// <summary>
+	/// The score panels show the friends board instead of the world board; their tabs switch it.
+	/// </summary>
+	public static bool friendsBoard;
 
 	private const float MESSAGE_TIME = 2.5f;
 	private const float WIN_UI_FADE_IN_TIME = 0.5f;
@@ -113,12 +117,13 @@ public class Hud : MonoBehaviour {
 	}
 
 	public static void drawScoresSinglePlayer(int level, float offsetX, Matrix4x4? matrix) {
-		drawScores(LeaderboardsBackend.leaderboardForLevel(level), levelNameString(level), level.ToString(), Accounts.current.levels[level].score, offsetX, 0f, false, matrix);
+		drawScores(LeaderboardsBackend.leaderboardForLevel(level), levelNameString(level), level.ToString(), Accounts.current.levels[level].score, offsetX, 0f, friendsBoard, matrix);
 	}
 
 	/// <summary>
-	/// Draws the top ten of a leaderboard collection (global, or friends when friends is set),
-	/// the user's own entry highlighted, and the user's best score below the table.
+	/// Draws the top ten of a leaderboard collection (global, or friends with their own places when
+	/// friends is set), the user's own entry highlighted, and the user's best score below the
+	/// table. The tab of the other board is a button that switches friendsBoard.
 	/// </summary>
 	public static void drawScores(LeaderboardCollection collection, string title, string subtitle, int score, float offsetX, float offsetY, bool friends, Matrix4x4? matrix) {
 		if (matrix.HasValue) {
@@ -128,10 +133,18 @@ public class Hud : MonoBehaviour {
 		LeaderboardPsd.draw_head(offsetX, offsetY);
 		if (friends) {
 			LeaderboardPsd.draw_topFriendsSelected(offsetX, offsetY);
-			LeaderboardPsd.draw_topWorld(offsetX, offsetY);
+			if (!UnityUtils.moveRect(LeaderboardPsd.topWorldHover_rect, offsetX, offsetY).Contains(GameCursor.position)) {
+				LeaderboardPsd.draw_topWorld(offsetX, offsetY);
+			} else if (LeaderboardPsd.button_topWorldHover(offsetX, offsetY)) {
+				friendsBoard = false;
+			}
 		} else {
 			LeaderboardPsd.draw_topWorldSelected(offsetX, offsetY);
-			LeaderboardPsd.draw_topFriends(offsetX, offsetY);
+			if (!UnityUtils.moveRect(LeaderboardPsd.topFriendsHover_rect, offsetX, offsetY).Contains(GameCursor.position)) {
+				LeaderboardPsd.draw_topFriends(offsetX, offsetY);
+			} else if (LeaderboardPsd.button_topFriendsHover(offsetX, offsetY)) {
+				friendsBoard = true;
+			}
 		}
 
 		Leaderboard leaderboard = collection.leaderboards[friends ? 2 : 0];
@@ -142,7 +155,7 @@ public class Hud : MonoBehaviour {
 			if (LeaderboardsBackend.isScoreCurrentUser(entry)) {
 				LeaderboardPsd.draw_scoreHighlight(offsetX, y);
 			}
-			RallerixUI.label(UnityUtils.moveRect(LeaderboardPsd.scoreNumber_area_rect, offsetX, y), (i + 1).ToString(), 22);
+			RallerixUI.label(UnityUtils.moveRect(LeaderboardPsd.scoreNumber_area_rect, offsetX, y), (friends ? entry.place : i + 1).ToString(), 22);
 			RallerixUI.label(UnityUtils.moveRect(LeaderboardPsd.scoreName_area_rect, offsetX, y), entry.name, 22, TextAnchor.MiddleLeft);
 			RallerixUI.label(UnityUtils.moveRect(LeaderboardPsd.scoreTime_area_rect, offsetX, y), formatTime(entry.time), 22, TextAnchor.MiddleRight);
 		}
@@ -256,6 +269,11 @@ public class Hud : MonoBehaviour {
 	}
 
 	private void restart() {
+		// A death ends a hardcore speedrun: it starts over from its first level.
+		if (Game.isSpeedrun() && Speedrun.settings.hardcore && gameManager.gameplayState == GameManager.GameplayState.FAIL_LEVEL) {
+			goToScene("Speedrun");
+			return;
+		}
 		Accounts.current.levels[Game.currentLevel].timesReset++;
 		// Cleared here, before the restart callbacks run, so the character goes back to its spawn
 		// point instead of staying at the end of the won run; the fade timer goes back too, or the
@@ -275,7 +293,10 @@ public class Hud : MonoBehaviour {
 		GameManager.GameplayState state = gameManager.gameplayState;
 
 		if (Options.active) {
+			// Options hit-tests GameCursor.position, which the matrix stash maps, as in MainMenu.
+			RallerixUI.stashAndReplaceMatrix(RallerixUI.responsiveMiddleCenter);
 			Options.draw();
+			RallerixUI.unstashMatrix();
 		} else {
 			RallerixUI.stashAndReplaceMatrix(RallerixUI.responsiveMiddleCenter);
 			switch (state) {
@@ -327,7 +348,7 @@ public class Hud : MonoBehaviour {
 			drawSpeedrunHud();
 		} else if (Game.isEndless()) {
 			HudPsd.draw_timerBackground();
-			RallerixUI.label(HudPsd.timerText_area_rect, ((int)transform.position.z).ToString() + " m", 40);
+			RallerixUI.label(HudPsd.timerText_area_rect, ((int)FPSInputController.metersRunned).ToString() + " m", 40);
 		} else {
 			HudPsd.draw_timerBackground();
 			RallerixUI.label(HudPsd.timerText_area_rect, formatTime((int)(gameManager.calculateCurrentLevelTime() * 1000f)), 40);
@@ -374,7 +395,7 @@ public class Hud : MonoBehaviour {
 		if (Game.isEndless()) {
 			MessagePsd.draw_endless();
 			MessagePsd.draw_scoreDistance_background();
-			RallerixUI.label(MessagePsd.scoreDistance_text_area_rect, ((int)transform.position.z).ToString() + " m", 40);
+			RallerixUI.label(MessagePsd.scoreDistance_text_area_rect, ((int)FPSInputController.metersRunned).ToString() + " m", 40);
 		} else {
 			MessagePsd.draw_youDied();
 		}
@@ -425,6 +446,7 @@ public class Hud : MonoBehaviour {
 			goToScene("LevelSelector");
 		}
 		if (RallerixUI.button(HudPsd.watchReplay_rect, TEXT_WATCH_REPLAY)) {
+			Replay.playFromStart(); // FPSInputController starts it only once per session
 			gameManager.changeStateNextFrame(GameManager.GameplayState.REPLAY);
 		}
 	}

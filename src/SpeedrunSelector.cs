@@ -130,7 +130,7 @@ public static class SpeedrunSelector {
 		int score = speedrunData.score;
 		// Anchors the score table to the screen centre, offset by -242 and 26.
 		Matrix4x4? toMatrix = RallerixUI.responsiveMatrix(0.5f, 0.5f, -242f, 26f);
-		Hud.drawScores(Speedrun.getLeaderboardCollection(), string.Empty, string.Empty, score, 0f, 0f, false, toMatrix);
+		Hud.drawScores(Speedrun.getLeaderboardCollection(), string.Empty, string.Empty, score, 0f, 0f, Hud.friendsBoard, toMatrix);
 	}
 	
 	private static bool isZoneFinished(int zone) {
