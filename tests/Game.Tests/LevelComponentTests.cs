@@ -4,17 +4,11 @@ using Xunit;
 [Collection("Game")]
 public class LevelComponentTests
 {
-	// The settings and the sound manager that level objects use, without a scene around them.
+	// The settings and the sound manager that level objects use, as the game starts them, without a scene around them.
 	static void startWorld()
 	{
-		Engine.Reset();
-		Engine.frameDeltaTime = 1f / 60f;
-		GameSettings.settings = new Settings();
-		AudioManager audioManager = new GameObject("AudioManager").AddComponent<AudioManager>();
-		audioManager.enabled = false; // no mixer to drive here
-		audioManager._sounds3D.minePulse = new AudioManager.Sound();
-		audioManager._sounds3D.mineExplosion = new AudioManager.Sound();
-		audioManager._sounds3D.axeWhoosh = new AudioManager.Sound();
+		TestGame.start();
+		Game.commonInit();
 	}
 
 	// Degrees between two rotations.
