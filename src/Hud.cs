@@ -446,7 +446,7 @@ public class Hud : MonoBehaviour {
 			goToScene("LevelSelector");
 		}
 		if (RallerixUI.button(HudPsd.watchReplay_rect, TEXT_WATCH_REPLAY)) {
-			Replay.playFromStart(); // FPSInputController starts it only once per session
+			Replay.playFromStart(); // every time: FPSInputController starts it only once per session
 			gameManager.changeStateNextFrame(GameManager.GameplayState.REPLAY);
 		}
 	}
