@@ -1,5 +1,6 @@
-// Stand-in for Unity's player loop: the scene's objects, the frame (Start, FixedUpdate, Update, Invoke,
-// LateUpdate, OnGUI, end-of-frame destroys, scene loads), Time, and script messages found by reflection.
+// Stand-in for Unity's player loop: the scene's objects, the frame (Start, FixedUpdate and the trigger messages after
+// each step, Update, Invoke, LateUpdate, OnGUI, end-of-frame destroys, scene loads), Time, and script messages found
+// by reflection.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -60,6 +61,7 @@ namespace UnityEngine
                     Component c = frameComponents[i];
                     if (c.started && c.enabledState && !c.destroyed) Messages.Send(c, Messages.FixedUpdate);
                 }
+                Physics.SendTriggerMessages();
                 Time.EndFixedStep();
             }
             RunStarts();

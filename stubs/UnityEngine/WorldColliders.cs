@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine's colliders and bodies: Collider, BoxCollider, SphereCollider, MeshCollider,
 // CharacterController and Rigidbody. Each collider reports its world axis-aligned bounding box (bounds), which is
-// all that the physics queries (WorldPhysics.cs) test against. CharacterController.Move moves the transform by the
-// motion given, solving no collisions; Rigidbody.MoveRotation sets the rotation.
+// all that the physics queries and contacts (WorldPhysics.cs) test against. CharacterController.Move moves the
+// transform by the motion given and then pushes it out of the solid boxes it overlaps; Rigidbody.MoveRotation sets
+// the rotation.
 namespace UnityEngine
 {
     public class Collider : Component
@@ -104,11 +105,24 @@ namespace UnityEngine
             return new Bounds(center, new Vector3(radius * 2f, Mathf.Max(height, radius * 2f), radius * 2f));
         }
 
-        // No collision solving: the character goes where it is told and touches nothing.
+        // Moves, then pushes the box out of each enabled solid collider it overlaps (not its own object's) along the
+        // axis of least overlap, telling its object of each one met (OnControllerColliderHit) as Unity does during Move.
         public CollisionFlags Move(Vector3 motion)
         {
             transform.position += motion;
-            return CollisionFlags.None;
+            CollisionFlags flags = CollisionFlags.None;
+            foreach (Collider c in Physics.Candidates(Physics.AllLayers, QueryTriggerInteraction.Ignore))
+            {
+                if (c.gameObject == gameObject) continue;
+                Vector3 push = Physics.Depenetration(bounds, c.bounds);
+                if (push == Vector3.zero) continue;
+                transform.position += push;
+                Vector3 normal = push.normalized;
+                flags |= normal.y > 0f ? CollisionFlags.Below : normal.y < 0f ? CollisionFlags.Above : CollisionFlags.Sides;
+                ControllerColliderHit hit = new ControllerColliderHit(this, c, c.bounds.ClosestPoint(bounds.center), normal);
+                gameObject.SendMessage("OnControllerColliderHit", hit, SendMessageOptions.DontRequireReceiver);
+            }
+            return flags;
         }
     }
 

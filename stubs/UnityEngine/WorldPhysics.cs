@@ -3,6 +3,8 @@
 // There is no physics engine: every query tests the world axis-aligned bounding box of each enabled collider on an
 // active GameObject. A ray uses the slab test; a sphere or capsule sweep is a ray from the shape's centre against the
 // collider's box grown by the shape's half extents; overlap tests measure the distance from the shape to the box.
+// Contacts use the same boxes: CharacterController.Move pushes out of solid ones, and after each fixed step the
+// character controllers' boxes meet the trigger boxes (SendTriggerMessages).
 using System;
 using System.Collections.Generic;
 
@@ -20,7 +22,8 @@ namespace UnityEngine
     {
         None = 0,
         Sides = 1,
-        Above = 2
+        Above = 2,
+        Below = 4
     }
 
     public struct RaycastHit
@@ -46,7 +49,7 @@ namespace UnityEngine
         public Vector3 normal { get; }
     }
 
-    // Built by a test (or the player) to deliver OnCollisionEnter the way the engine would.
+    // The data of OnCollisionEnter, which needs a rigid body in motion: none here sends it.
     public class Collision
     {
         public Collision(Collider collider, ContactPoint[] contacts)
@@ -60,7 +63,7 @@ namespace UnityEngine
         public ContactPoint[] contacts { get; }
     }
 
-    // Built by a test (or the player) to deliver OnControllerColliderHit the way the engine would.
+    // What CharacterController.Move tells its object of each collider it met.
     public class ControllerColliderHit
     {
         public ControllerColliderHit(CharacterController controller, Collider collider, Vector3 point, Vector3 normal)
@@ -187,8 +190,60 @@ namespace UnityEngine
             return false;
         }
 
+        // The pairs of a character controller and a trigger whose boxes overlapped after the last fixed step.
+        static List<KeyValuePair<Collider, Collider>> touching = new List<KeyValuePair<Collider, Collider>>();
+
+        // After each fixed step: OnTriggerEnter to both objects when a character controller's box starts overlapping
+        // an enabled trigger's box, OnTriggerExit when it stops, each object given the other's collider. A pair whose
+        // object was deactivated or destroyed (or whose collider was disabled) is dropped without a message.
+        internal static void SendTriggerMessages()
+        {
+            List<Collider> live = Candidates(AllLayers, QueryTriggerInteraction.Collide);
+            List<KeyValuePair<Collider, Collider>> now = new List<KeyValuePair<Collider, Collider>>();
+            foreach (Collider controller in live)
+            {
+                if (!(controller is CharacterController)) continue;
+                foreach (Collider trigger in live)
+                {
+                    if (trigger.isTrigger && trigger.gameObject != controller.gameObject &&
+                        Depenetration(controller.bounds, trigger.bounds) != Vector3.zero)
+                        now.Add(new KeyValuePair<Collider, Collider>(controller, trigger));
+                }
+            }
+            foreach (KeyValuePair<Collider, Collider> pair in touching)
+                if (!now.Contains(pair) && live.Contains(pair.Key) && live.Contains(pair.Value)) Tell(pair, "OnTriggerExit");
+            List<KeyValuePair<Collider, Collider>> before = touching;
+            touching = now;
+            foreach (KeyValuePair<Collider, Collider> pair in now)
+                if (!before.Contains(pair)) Tell(pair, "OnTriggerEnter");
+        }
+
+        static void Tell(KeyValuePair<Collider, Collider> pair, string message)
+        {
+            pair.Key.gameObject.SendMessage(message, pair.Value, SendMessageOptions.DontRequireReceiver);
+            pair.Value.gameObject.SendMessage(message, pair.Key, SendMessageOptions.DontRequireReceiver);
+        }
+
+        // The shortest move that takes box a out of box b: along the axis of least overlap, out through the nearer
+        // face; zero when they do not overlap (touching faces do not).
+        internal static Vector3 Depenetration(Bounds a, Bounds b)
+        {
+            Vector3 push = Vector3.zero;
+            float least = float.PositiveInfinity;
+            for (int axis = 0; axis < 3; axis++)
+            {
+                float up = Axis(b.max, axis) - Axis(a.min, axis), down = Axis(a.max, axis) - Axis(b.min, axis);
+                if (up <= 0f || down <= 0f) return Vector3.zero;
+                float d = up <= down ? up : -down;
+                if (Math.Abs(d) >= least) continue;
+                least = Math.Abs(d);
+                push = new Vector3(axis == 0 ? d : 0f, axis == 1 ? d : 0f, axis == 2 ? d : 0f);
+            }
+            return push;
+        }
+
         // The enabled colliders on active GameObjects whose layer is in the mask, with triggers as asked.
-        static List<Collider> Candidates(int layerMask, QueryTriggerInteraction triggers)
+        internal static List<Collider> Candidates(int layerMask, QueryTriggerInteraction triggers)
         {
             List<Collider> list = new List<Collider>();
             foreach (Collider c in Object.FindObjectsOfType<Collider>())

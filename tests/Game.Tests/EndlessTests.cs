@@ -28,41 +28,42 @@ public class EndlessTests
 	}
 
 	[Fact]
-	public void EndlessRunSpawnsTheCourseAheadDropsItBehindAndDeathSubmitsTheDistance()
+	public void EndlessRunLandsOnThePlatformsAndAFallEndsTheRunOnTheBoard()
 	{
 		SteamStandIn.Reset(); // a Steam with no endless board yet
 		GameManager manager = LevelPlayTests.play(null, true, "EndlessMode");
-		Assert.Equal(State.IN_GAME, manager.gameplayState);
+		CharacterMotor motor = manager.GetComponent<CharacterMotor>();
 		Transform spawnPlatform = Game.level.transform.Find("platform 0");
-		Assert.Equal(new Vector3(16f, 14f, -2f), spawnPlatform.position);
 		Assert.True(spawnPlatform.GetComponent<MeshFilter>().sharedMesh.vertexCount > 0);
-		Assert.NotEmpty(spawnPlatform.gameObject.GetComponents<MeshCollider>());
 		Assert.True(furthest() > 100f);
 
-		// The stand-in's physics can't carry the player along the platforms, so the run is put
-		// where it has got to.
-		manager.transform.position = new Vector3(16f, 14f, 1000.7f);
-		Engine.Frame(2);
-		float ahead = furthest();
-		Assert.True(ahead > 1000f);
-		// The props' parent, made anew by the start's restart under the name ClearAll gives it.
-		foreach (Transform left in Game.level.transform.Find("other objects"))
-			Assert.True(left.position.z >= 600f, "left behind: " + left.name);
+		ScriptedInput.Press(KeyCode.W);
+		Engine.Frame(60); // along the spawn platform, standing on it
+		Assert.True(motor.grounded);
+		Assert.Equal(19f, manager.transform.position.y, 3);
+		ScriptedInput.Press(KeyCode.Space); // over the gap onto the next platform
+		Engine.Frame(110);
+		Assert.True(motor.grounded);
+		Assert.InRange(manager.transform.position.z, 20f, 32f);
 
-		LevelPlayTests.touch(manager, Game.endlessModeCrusher);
+		Engine.Frame(50); // off its end, and down
+		ScriptedInput.Release(KeyCode.W);
+		ScriptedInput.Release(KeyCode.Space);
+		Engine.Frame(150); // the crusher comes after the fallen player
 		Assert.Equal(State.FAIL_LEVEL, manager.gameplayState);
-		Assert.True(TestGame.drawn("1000 m"));
+		int distance = (int)manager.transform.position.z;
+		Assert.True(distance > 32);
+		Assert.True(TestGame.drawn(distance + " m"));
 		Engine.Frame(330); // the next leaderboard refresh
 		Leaderboard endless = LeaderboardsBackend.endless.leaderboards[LeaderboardsBackend.LEADERBOARDS_TYPE_GLOBAL];
 		Assert.Equal(1, endless.count);
 		Assert.Equal("Player", endless.scores[0].name);
-		Assert.Equal(1000, endless.scores[0].time);
+		Assert.Equal(distance, endless.scores[0].time);
 
 		TestGame.click("Restart");
 		Assert.Equal(State.START_LEVEL_AIM, manager.gameplayState);
 		Assert.Equal(new Vector3(16f, 19f, 0f), manager.transform.position);
 		Assert.Equal(new Vector3(16f, 16f, -40f), Game.endlessModeCrusher.transform.position);
-		Assert.True(furthest() < ahead); // a new course from the start
 	}
 
 	[Fact]

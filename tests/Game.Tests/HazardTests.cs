@@ -24,14 +24,12 @@ public class HazardTests
 	[Fact]
 	public void PickupSetsThePowerThePlateAndTheHandRingsThatFollowTheGravityFlip()
 	{
-		GameManager manager = run();
-		FPSInputController controller = manager.GetComponent<FPSInputController>();
+		GameManager manager = LevelPlayTests.play(null, false);
 		Transform hand = CharacterView.instance.hands[0].transform;
 		Material plate = hand.Find("DemonHand/DemonHand").GetComponent<SkinnedMeshRenderer>().materials[2];
 		Assert.Equal("powerupNone", plate.mainTexture.name);
 
-		LevelPlayTests.touch(manager, Game.level.transform.Find("Powerup").gameObject);
-		Assert.Equal(PowerupType.GRAVITY, controller.power);
+		LevelPlayTests.shootThePowerup(manager);
 		Assert.Equal("powerupGravity", plate.mainTexture.name);
 		Assert.True(hand.Find("Gravity").gameObject.activeSelf);
 		MeshRenderer[] rings = hand.GetComponentsInChildren<MeshRenderer>(); // the four rings of HandEffects
@@ -78,9 +76,9 @@ public class HazardTests
 	public void MineShellTouchedBlowsTheMineUpAfterItsDelayAndTheBlastKills()
 	{
 		GameManager manager = run();
-		GameObject mine = place("Props/Mine", manager.transform.position);
-		LevelPlayTests.touch(manager, mine.transform.Find("Shell").gameObject);
-		Engine.Frame(15); // 0.25 s: still counting down
+		// Below, aside: the player falls into the shell, not the core.
+		GameObject mine = place("Props/Mine", manager.transform.position + new Vector3(1.2f, -2f, 0f));
+		Engine.Frame(15); // touched the shell, and still counting down
 		Assert.Equal(State.IN_GAME, manager.gameplayState);
 		Assert.True(mine.GetComponent<MeshRenderer>().enabled);
 

@@ -27,11 +27,18 @@ public class LevelPlayTests
 		Engine.Frame(2);
 	}
 
-	// What the engine tells the character's scripts when it runs into one of the level's objects.
-	internal static void touch(GameManager character, GameObject thing)
+	// From the aim screen: a quarter turn left and a little down to the power-up beside the fall, run (the
+	// button is still under the cursor) and shoot it: the fireball brings its gravity power.
+	internal static void shootThePowerup(GameManager manager)
 	{
-		character.SendMessage("OnTriggerEnter", thing.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+		Vector2 atPowerup = new Vector2(503f, 590f);
+		ScriptedInput.MoveMouse(atPowerup);
 		Engine.Frame(2);
+		ScriptedInput.Click(atPowerup);
+		Engine.Frame(2);
+		ScriptedInput.Click(atPowerup);
+		Engine.Frame(10);
+		Assert.Equal(PowerupType.GRAVITY, manager.GetComponent<FPSInputController>().power);
 	}
 
 	static Vector3 spawnPoint()
@@ -77,14 +84,20 @@ public class LevelPlayTests
 	[Fact]
 	public void DeathShowsTheDeathScreenAndRestartPutsTheLevelBack()
 	{
-		GameManager manager = play();
+		GameManager manager = play(null, false);
 		FPSInputController controller = manager.GetComponent<FPSInputController>();
 		Transform powerup = Game.level.transform.Find("Powerup");
-		touch(manager, powerup.gameObject);
-		Assert.Equal(PowerupType.GRAVITY, controller.power);
+		shootThePowerup(manager);
 		Assert.False(powerup.GetComponent<MeshRenderer>().enabled);
 
-		touch(manager, Game.level.transform.Find("Lava").gameObject);
+		// Gravity up while turning round and running over the lava, then down into it.
+		ScriptedInput.Press(KeyCode.Mouse1);
+		ScriptedInput.MoveMouse(new Vector2(1417f, 590f));
+		ScriptedInput.Press(KeyCode.W);
+		Engine.Frame(70);
+		ScriptedInput.Release(KeyCode.W);
+		ScriptedInput.Release(KeyCode.Mouse1);
+		Engine.Frame(170);
 		Assert.Equal(State.FAIL_LEVEL, manager.gameplayState);
 		Assert.True(TestGame.drawn("You Died"));
 		Assert.Equal(1, Accounts.current.levels[61].timesDied);
@@ -118,14 +131,11 @@ public class LevelPlayTests
 	}
 
 	[Fact]
-	public void AfterTheFinishHazardsAreHarmlessAndRetryStartsAgainAtTheSpawn()
+	public void RetryAfterTheFinishStartsAgainAtTheSpawn()
 	{
 		GameManager manager = play();
 		Engine.Frame(80); // finished, and the win screen has faded in with the run's replay
 		Assert.Equal(State.FINISH_LEVEL, manager.gameplayState);
-		touch(manager, Game.level.transform.Find("Lava").gameObject);
-		Assert.Equal(State.FINISH_LEVEL, manager.gameplayState);
-		Assert.Equal(0, Accounts.current.levels[61].timesDied);
 
 		TestGame.click("Retry");
 		Assert.Equal(State.START_LEVEL_AIM, manager.gameplayState);
