@@ -105,15 +105,16 @@ namespace UnityEngine
             return new Bounds(center, new Vector3(radius * 2f, Mathf.Max(height, radius * 2f), radius * 2f));
         }
 
-        // Moves, then pushes the box out of each enabled solid collider it overlaps (not its own object's) along the
-        // axis of least overlap, telling its object of each one met (OnControllerColliderHit) as Unity does during Move.
+        // Moves, then pushes the box out of each enabled solid collider it overlaps (not its own object's, on a layer
+        // that meets its own) along the axis of least overlap, telling its object of each one met
+        // (OnControllerColliderHit) as Unity does during Move.
         public CollisionFlags Move(Vector3 motion)
         {
             transform.position += motion;
             CollisionFlags flags = CollisionFlags.None;
             foreach (Collider c in Physics.Candidates(Physics.AllLayers, QueryTriggerInteraction.Ignore))
             {
-                if (c.gameObject == gameObject) continue;
+                if (c.gameObject == gameObject || !Physics.Meet(this, c)) continue;
                 Vector3 push = Physics.Depenetration(bounds, c.bounds);
                 if (push == Vector3.zero) continue;
                 transform.position += push;

@@ -205,7 +205,7 @@ namespace UnityEngine
                 if (!(controller is CharacterController)) continue;
                 foreach (Collider trigger in live)
                 {
-                    if (trigger.isTrigger && trigger.gameObject != controller.gameObject &&
+                    if (trigger.isTrigger && trigger.gameObject != controller.gameObject && Meet(controller, trigger) &&
                         Depenetration(controller.bounds, trigger.bounds) != Vector3.zero)
                         now.Add(new KeyValuePair<Collider, Collider>(controller, trigger));
                 }
@@ -222,6 +222,16 @@ namespace UnityEngine
         {
             pair.Key.gameObject.SendMessage(message, pair.Value, SendMessageOptions.DontRequireReceiver);
             pair.Value.gameObject.SendMessage(message, pair.Key, SendMessageOptions.DontRequireReceiver);
+        }
+
+        // The project's layer collision matrix: the character (CharacterCollision) and the fireballs (Projectile) do
+        // not meet, as the character's own casts leave both out; a fireball finds its thrower with its casts. Every
+        // other pair of layers meets.
+        internal static bool Meet(Collider a, Collider b)
+        {
+            int character = LayerMask.NameToLayer("CharacterCollision"), projectile = LayerMask.NameToLayer("Projectile");
+            int la = a.gameObject.layer, lb = b.gameObject.layer;
+            return !(la == character && lb == projectile || la == projectile && lb == character);
         }
 
         // The shortest move that takes box a out of box b: along the axis of least overlap, out through the nearer

@@ -73,6 +73,19 @@ public class HazardTests
 	}
 
 	[Fact]
+	public void FireballThrownAtTheFeetLeavesTheThrowerAlive()
+	{
+		GameManager manager = run();
+		Vector2 down = new Vector2(960f, 1000f);
+		ScriptedInput.MoveMouse(down);
+		Engine.Frame(2);
+		ScriptedInput.Click(down); // the fireball starts inside the thrower's box
+		Engine.Frame(10);
+		Assert.Equal(1, Accounts.current.fireballsShotCount);
+		Assert.Equal(State.IN_GAME, manager.gameplayState);
+	}
+
+	[Fact]
 	public void MineShellTouchedBlowsTheMineUpAfterItsDelayAndTheBlastKills()
 	{
 		GameManager manager = run();
