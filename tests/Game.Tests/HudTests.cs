@@ -70,12 +70,11 @@ public class HudTests
 			press(SpeedrunSelectorPsd.zones_area_rect, ListPsd.prevNormal_rect);
 		if (!TestGame.drawn("(You have to finish the whole speedrun without dying.)"))
 			press(SpeedrunSelectorPsd.hardcoreCheckbox_area_rect, CheckboxPsd.normal_rect);
-		TestGame.click("Play", 120);
-		LevelPlayTests.clickRun();
-		Engine.Frame(10);
+		TestGame.click("Play", 1);
+		ScriptedInput.MoveMouse(LevelPlayTests.middle); // rests there before the level, as in LevelPlayTests.play
+		Engine.Frame(120);
 		GameManager manager = Object.FindObjectsOfType<GameManager>()[0];
-		LevelPlayTests.touch(manager, Game.level.transform.Find("Lava").gameObject);
-		Assert.Equal(State.FAIL_LEVEL, manager.gameplayState);
+		LevelPlayTests.dieInTheLava(manager);
 		Assert.True(Speedrun.progress.overallTime > 0f);
 
 		TestGame.click("Restart", 120); // the speedrun starts again from its first level, its time at 0
