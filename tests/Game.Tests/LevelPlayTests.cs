@@ -119,6 +119,23 @@ public class LevelPlayTests
 	}
 
 	[Fact]
+	public void BeerBesideTheFallIsPickedUpAndTheRunGoesOnIntoTheExit()
+	{
+		GameManager manager = play();
+		ScriptedInput.Press(KeyCode.D); // sideways into the beer while falling
+		Engine.Frame(20);
+		ScriptedInput.Release(KeyCode.D);
+		Assert.Equal(State.TAUNT_COLLECTED, manager.gameplayState);
+		Assert.True(Accounts.current.levels[61].tauntFound);
+		Assert.Equal(1, Accounts.current.taunts);
+
+		Engine.Frame(20); // the cursor has come to rest on the Continue button
+		TestGame.click("Continue", 60);
+		Assert.Equal(State.FINISH_LEVEL, manager.gameplayState);
+		Assert.True(Accounts.current.levels[61].finished);
+	}
+
+	[Fact]
 	public void EscapeMenuPausesTheRunAndResumeGoesOnWithTheSameRun()
 	{
 		GameManager manager = play();
