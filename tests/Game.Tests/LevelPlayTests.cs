@@ -122,9 +122,9 @@ public class LevelPlayTests
 	public void BeerBesideTheFallIsPickedUpAndTheRunGoesOnIntoTheExit()
 	{
 		GameManager manager = play();
-		ScriptedInput.Press(KeyCode.D); // sideways into the beer while falling
+		ScriptedInput.Press(KeyCode.W); // forward into the beer while falling
 		Engine.Frame(20);
-		ScriptedInput.Release(KeyCode.D);
+		ScriptedInput.Release(KeyCode.W);
 		Assert.Equal(State.TAUNT_COLLECTED, manager.gameplayState);
 		Assert.True(Accounts.current.levels[61].tauntFound);
 		Assert.Equal(1, Accounts.current.taunts);
