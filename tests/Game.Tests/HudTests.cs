@@ -8,13 +8,6 @@ public class HudTests
 {
 	const ELeaderboardSortMethod fastestFirst = ELeaderboardSortMethod.k_ELeaderboardSortMethodAscending;
 
-	// Clicks a part of a widget: the part's rect is relative to the widget's place on the screen.
-	static void press(Rect widget, Rect part)
-	{
-		ScriptedInput.Click(widget.min + part.center);
-		Engine.Frame(2);
-	}
-
 	static void clickTexture(string name)
 	{
 		ScriptedInput.Click(GUIRecord.items.Find(item => item.texture == name).rect.center);
@@ -29,7 +22,7 @@ public class HudTests
 		TestGame.key(KeyCode.Escape);
 		TestGame.click("Options");
 		TestGame.click("Audio");
-		press(OptionsPsd.tabAudio_subtitles_area_rect, CheckboxPsd.normal_rect);
+		TestGame.press(OptionsPsd.tabAudio_subtitles_area_rect, CheckboxPsd.normal_rect);
 		TestGame.click("Back");
 		Assert.False(Options.active);
 		Assert.True(TestGame.drawn("Resume"));
@@ -67,9 +60,9 @@ public class HudTests
 		TestGame.click("Speedrun", 10);
 		// The selector shows the choices of the last speedrun: back to the first floor, hardcore on.
 		for (int i = 0; i < LevelSelector.levelMapping.Length; i++)
-			press(SpeedrunSelectorPsd.zones_area_rect, ListPsd.prevNormal_rect);
+			TestGame.press(SpeedrunSelectorPsd.zones_area_rect, ListPsd.prevNormal_rect);
 		if (!TestGame.drawn("(You have to finish the whole speedrun without dying.)"))
-			press(SpeedrunSelectorPsd.hardcoreCheckbox_area_rect, CheckboxPsd.normal_rect);
+			TestGame.press(SpeedrunSelectorPsd.hardcoreCheckbox_area_rect, CheckboxPsd.normal_rect);
 		TestGame.click("Play", 1);
 		ScriptedInput.MoveMouse(LevelPlayTests.middle); // rests there before the level, as in LevelPlayTests.play
 		Engine.Frame(120);

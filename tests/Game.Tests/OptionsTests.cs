@@ -6,15 +6,6 @@ using Xunit;
 [Collection("Game")]
 public class OptionsTests
 {
-	/// <summary>
-	/// Clicks a part of a widget: the part's rect is relative to the widget's place on the screen.
-	/// </summary>
-	private static void press(Rect widget, Rect part)
-	{
-		ScriptedInput.Click(widget.min + part.center);
-		Engine.Frame(2);
-	}
-
 	private static void openOptions(string tab)
 	{
 		TestGame.scene("MainMenu");
@@ -29,17 +20,17 @@ public class OptionsTests
 		openOptions("Mouse");
 		Accounts.current.levels[LevelMetadata.HELLIKU_GLASSES].tauntFound = true;
 		Rect sensitivity = OptionsPsd.tabMouse_sliderMouseSensitivity_area_rect;
-		press(sensitivity, new Rect(SliderPsd.drag_area_x + SliderPsd.drag_area_width / 2, sensitivity.height / 2, 0, 0));
+		TestGame.press(sensitivity, new Rect(SliderPsd.drag_area_x + SliderPsd.drag_area_width / 2, sensitivity.height / 2, 0, 0));
 		Assert.True(TestGame.drawn("4.55"));
-		press(OptionsPsd.tabMouse_mouseY_rect, CheckboxPsd.normal_rect);
+		TestGame.press(OptionsPsd.tabMouse_mouseY_rect, CheckboxPsd.normal_rect);
 		TestGame.click("Graphics");
-		press(OptionsPsd.tabGraphics_qualityLevel_rect, ListPsd.nextNormal_rect);
+		TestGame.press(OptionsPsd.tabGraphics_qualityLevel_rect, ListPsd.nextNormal_rect);
 		Assert.Equal(3, QualitySettings.GetQualityLevel());
 		TestGame.click("Audio");
-		press(OptionsPsd.tabAudio_muteMusicVolume_area_rect, CheckboxPsd.normal_rect);
+		TestGame.press(OptionsPsd.tabAudio_muteMusicVolume_area_rect, CheckboxPsd.normal_rect);
 		Assert.True(AudioManager.muteMusic);
 		TestGame.click("Bonus");
-		press(OptionsPsd.tabBonus_glasses_rect, CheckboxPsd.normal_rect);
+		TestGame.press(OptionsPsd.tabBonus_glasses_rect, CheckboxPsd.normal_rect);
 		TestGame.click("Back");
 		Assert.False(Options.active);
 		Assert.True(File.Exists(folder + "/RallerixSettings-v13v.bin"));
@@ -60,10 +51,10 @@ public class OptionsTests
 		TestGame.start();
 		openOptions("Mouse");
 		Rect sensitivity = OptionsPsd.tabMouse_sliderMouseSensitivity_area_rect;
-		press(sensitivity, new Rect(SliderPsd.drag_area_x, sensitivity.height / 2, 0, 0));
-		press(OptionsPsd.tabMouse_mouseY_rect, CheckboxPsd.normal_rect);
+		TestGame.press(sensitivity, new Rect(SliderPsd.drag_area_x, sensitivity.height / 2, 0, 0));
+		TestGame.press(OptionsPsd.tabMouse_mouseY_rect, CheckboxPsd.normal_rect);
 		TestGame.click("Audio");
-		press(OptionsPsd.tabAudio_muteMusicVolume_area_rect, CheckboxPsd.normal_rect);
+		TestGame.press(OptionsPsd.tabAudio_muteMusicVolume_area_rect, CheckboxPsd.normal_rect);
 		TestGame.click("Restore");
 		Assert.False(GameSettings.settings.muteMusic);
 		Assert.Equal(0.1f, GameSettings.settings.mouseSensitivity, 3);
@@ -123,7 +114,7 @@ public class OptionsTests
 		TestGame.key(KeyCode.W);
 		Assert.True(OptionsPsd.tabKeyboard_buttonJump_rect.Contains(TestGame.find("W").rect.center));
 		Assert.False(GUIRecord.items.Exists(item => item.text == "W" && OptionsPsd.tabKeyboard_buttonMoveForward_rect.Contains(item.rect.center)));
-		press(OptionsPsd.tabKeyboard_buttonJump2_rect, ButtonPsd.normal_rect);
+		TestGame.press(OptionsPsd.tabKeyboard_buttonJump2_rect, ButtonPsd.normal_rect);
 		Engine.Frame(8);
 		TestGame.key(KeyCode.K);
 		Assert.True(OptionsPsd.tabKeyboard_buttonJump2_rect.Contains(TestGame.find("K").rect.center));

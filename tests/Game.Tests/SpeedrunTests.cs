@@ -25,16 +25,10 @@ public class SpeedrunTests
 		TestGame.scene("MainMenu");
 		TestGame.click("Speedrun", 10);
 		for (int i = 0; i < LevelSelector.levelMapping.Length; i++)
-			clickArrow(ListPsd.prevNormal_rect);
+			TestGame.press(SpeedrunSelectorPsd.zones_area_rect, ListPsd.prevNormal_rect);
 		while (!TestGame.drawn(run))
-			clickArrow(ListPsd.nextNormal_rect);
+			TestGame.press(SpeedrunSelectorPsd.zones_area_rect, ListPsd.nextNormal_rect);
 		return save;
-	}
-
-	static void clickArrow(Rect arrow)
-	{
-		ScriptedInput.Click(SpeedrunSelectorPsd.zones_area_rect.min + arrow.center);
-		Engine.Frame(2);
 	}
 
 	/// <summary>

@@ -101,6 +101,14 @@ static class TestGame {
 		Engine.Frame(frames);
 	}
 
+	/// <summary>
+	/// Clicks a part of a widget: the part's rect is relative to the widget's place on the screen.
+	/// </summary>
+	public static void press(Rect widget, Rect part) {
+		ScriptedInput.Click(widget.min + part.center);
+		Engine.Frame(2);
+	}
+
 	public static void key(KeyCode key, int frames = 2) {
 		ScriptedInput.Tap(key);
 		Engine.Frame(frames);
