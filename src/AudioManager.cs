@@ -854,9 +854,9 @@ public class AudioManager : MonoBehaviour
 
         Sound newMusicTrack = instance.selectedMusicTracks[instance.musicTrackIndex];
 
-        // A transition only happens from PLAYING. If a crossfade is already in progress, the next
-        // source is restarted instead of being played directly.
-        if (instance.musicState == MusicState.PLAYING)
+        // A transition happens from PLAYING or IN_TRANSITION. If a crossfade is already in progress,
+        // the next source is restarted instead of being played directly.
+        if (instance.musicState == MusicState.PLAYING || instance.musicState == MusicState.IN_TRANSITION)
         {
             transitionToNewSoundtrack(newMusicTrack, fadeTime);
         }
@@ -868,7 +868,7 @@ public class AudioManager : MonoBehaviour
 
     public static void playMenuSoundtrack(float fadeTime = 1f)
     {
-        // Unlike playGameSoundtrack, this also crossfades when a transition is already in
+        // Like playGameSoundtrack, this also crossfades when a transition is already in
         // progress.
         if (instance.musicState == MusicState.PLAYING || instance.musicState == MusicState.IN_TRANSITION)
         {

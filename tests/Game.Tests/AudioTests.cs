@@ -28,6 +28,8 @@ public class AudioTests
 		Assert.Equal(20 * Mathf.Log10(0.4f), mixer("MusicVolume"), 3);
 		Assert.Equal(20 * Mathf.Log10(0.2f), mixer("SoundsVolume"), 3);
 
+		TestGame.scene("Game", 10); // the crossfade to the zone track has begun
+		TestGame.scene("LevelSelector", 10);
 		TestGame.scene("Game", 300); // level 61 is in the first zone
 		Assert.Equal(new[] { "AudioClip - Track1" }, music());
 
