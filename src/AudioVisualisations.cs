@@ -140,8 +140,8 @@ public static class AudioVisualisations {
 
 	public static float sampleVisualisation(float time) {
 		float lastSongPlayedPercentage = time / currentSamples.songDuration;
-		// time equal to songDuration indexes one past the end.
-		int indexOfSample = (int)((lastSongPlayedPercentage) * currentSamples.samples.Length);
+		// time equal to or past songDuration is held at the last sample.
+		int indexOfSample = Mathf.Min((int)((lastSongPlayedPercentage) * currentSamples.samples.Length), currentSamples.samples.Length - 1);
 
 		Debug.Log(currentSamples.samples[indexOfSample] + " na indexu: " + indexOfSample);
 		return currentSamples.samples[indexOfSample];
