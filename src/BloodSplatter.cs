@@ -70,7 +70,7 @@ public class BloodSplatter : MonoBehaviour
 		// no decal.
 		if (Physics.Raycast(ray, out hit)) {
 			Quaternion rotation = Quaternion.LookRotation(-hit.normal, Random.insideUnitSphere * Random.Range(0,360));
-			GameObject decal = GeometryDecal.spawnDecal(hit.point, rotation, Vector3.one * UnityEngine.Random.Range (3.2f, 3.9f), bloodMaterial, Game.transientLevelContainer.transform);
+			GameObject decal = GeometryDecal.spawnDecal(hit.point, rotation, Vector3.one * UnityEngine.Random.Range (3.2f, 3.9f), bloodMaterial, Game.transientLevelContainer != null ? Game.transientLevelContainer.transform : null);
 		}
 	}
 }
