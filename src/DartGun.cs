@@ -112,5 +112,6 @@ public class DartGun : MonoBehaviour
         // Restarting also restarts the wait before the first shot.
         this.lastShootTime = Time.time + delay;
         this.active = startActiveValue;
+        this.triggersFired = 0;
     }
 }
