@@ -9,7 +9,7 @@ public class FixShaderQueue : MonoBehaviour
 		if(GetComponent<Renderer>() != null)
 		{
 			// This changes the shared material, so every renderer using it shifts too.
-			GetComponent<Renderer>().sharedMaterial.renderQueue += AddQueue; 
+			GetComponent<Renderer>().sharedMaterial.renderQueue = GetComponent<Renderer>().sharedMaterial.shader.renderQueue + AddQueue; 
 		}		
 		else
 		{
@@ -20,7 +20,7 @@ public class FixShaderQueue : MonoBehaviour
 		
 	void SetProjectorQueue () 
 	{
-		GetComponent<Projector>().material.renderQueue += AddQueue; 
+		GetComponent<Projector>().material.renderQueue = GetComponent<Projector>().material.shader.renderQueue + AddQueue; 
 	}
 
 	void Update ()

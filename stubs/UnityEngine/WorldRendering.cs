@@ -10,6 +10,9 @@ namespace UnityEngine
     public class Shader : Object
     {
         public bool isSupported { get { return true; } }
+
+        // The stand-in's shaders all use the geometry queue.
+        public int renderQueue { get { return 2000; } }
     }
 
     public class Material : Object
