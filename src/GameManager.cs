@@ -443,7 +443,7 @@ public class GameManager : MonoBehaviour {
 	public void killPlayer(GameObject other = null, bool squash = false) {
 		// Only a live run can die. Repeated kill calls in the same step therefore request
 		// FAIL_LEVEL only once.
-		if (gameplayState != GameplayState.IN_GAME) {
+		if (gameplayState != GameplayState.IN_GAME || nextState == GameplayState.FAIL_LEVEL) {
 			return;
 		}
 
