@@ -217,7 +217,7 @@ public class LeaderboardsBackend
 	/// </summary>
 	public static void refresh(int leaderboardId, string leaderboardPrefix, MonoBehaviour behaviour)
 	{
-		if (SteamManager.Initialized)
+		if (!isLocal && SteamManager.Initialized)
 		{
 			LeaderboardsSteamBackend.downloadScore(leaderboardId, leaderboardPrefix);
 		}
@@ -244,9 +244,13 @@ public class LeaderboardsBackend
 	/// </summary>
 	public static void submitScore(int leaderboardId, string leaderboardPrefix, string name, int scoreMilliseconds, MonoBehaviour behaviour, byte[] data = null)
 	{
-		if (SteamManager.Initialized)
+		if (!isLocal && SteamManager.Initialized)
 		{
 			LeaderboardsSteamBackend.uploadScore(leaderboardId, leaderboardPrefix, scoreMilliseconds, data);
+		}
+		else if (isLocal)
+		{
+			submitScoreLocal(leaderboardFromPrefix(leaderboardId, leaderboardPrefix).leaderboards[LEADERBOARDS_TYPE_GLOBAL], name, scoreMilliseconds);
 		}
 	}
 
