@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.IO;
+using System.Globalization;
 
 public class LoadSap : MonoBehaviour
 {
@@ -22,9 +23,9 @@ public class LoadSap : MonoBehaviour
 			// uploaded as vertices.
 			Vector3[] verts = new Vector3[numV*3];
 			for (int k=0; k<numV; k++){
-				verts[k].x = float.Parse(theReader.ReadLine());
-				verts[k].y = float.Parse(theReader.ReadLine());
-				verts[k].z = float.Parse(theReader.ReadLine());
+				verts[k].x = float.Parse(theReader.ReadLine(), CultureInfo.InvariantCulture);
+				verts[k].y = float.Parse(theReader.ReadLine(), CultureInfo.InvariantCulture);
+				verts[k].z = float.Parse(theReader.ReadLine(), CultureInfo.InvariantCulture);
 			}
 			Mesh theMesh = new Mesh ();
 			theMesh.vertices = verts;
