@@ -384,7 +384,8 @@ public static class Options {
 	{
 		// Returns the first bound key or button of the action in upper case, for prompts shown
 		// outside a level.
-		return player.controllers.maps.GetFirstElementMapWithAction(actionName, true).elementIdentifierName.ToUpper();
+		ActionElementMap elementMap = player.controllers.maps.GetFirstElementMapWithAction(actionName, true);
+		return elementMap != null ? elementMap.elementIdentifierName.ToUpper() : string.Empty;
 	}
 
 	private static void drawMouseTab()
