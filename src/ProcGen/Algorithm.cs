@@ -680,9 +680,6 @@ namespace ProcGen
             }
             PremadeData randomData = list[index];
 
-            //offset global distance
-            globalHeightDistanceOffset += randomData.length + 1;
-
             return randomData;
         }
 
