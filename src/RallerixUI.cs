@@ -48,6 +48,8 @@ public class RallerixUI
     
     private static StringBuilder labelBuffer = new StringBuilder(2048, 2048);
 
+    private static Texture2D quadTexture;
+
     public static void initFont(Font font)
     {
         if (!fontSet)
@@ -724,9 +726,11 @@ public class RallerixUI
 
     public static void quad(Rect position, Color color)
     {
-        // A new 1x1 texture is made on every call and set as the skin's box background, which
+        // A shared 1x1 texture is recoloured on every call and set as the skin's box background, which
         // changes how every later GUI.Box is drawn.
-        Texture2D texture = new Texture2D(1, 1);
+        if (quadTexture == null)
+            quadTexture = new Texture2D(1, 1);
+        Texture2D texture = quadTexture;
         texture.SetPixel(0, 0, color);
         texture.Apply();
         GUI.skin.box.normal.background = texture;
