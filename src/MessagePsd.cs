@@ -29,86 +29,86 @@ public class MessagePsd {
 	/// The draw methods read only the floats, so changing a _rect alone does not move what is
 	/// drawn. The two copies must be edited together to stay in step.
 	/// </summary>
-	public static float dominated_x = (float)319;
-	public static float dominated_y = (float)104;
-	public static float dominated_width = (float)1450;
-	public static float dominated_height = (float)811;
+	public static float dominated_x = 319;
+	public static float dominated_y = 104;
+	public static float dominated_width = 1450;
+	public static float dominated_height = 811;
 	/// <summary>
 	/// The _value strings start empty, and no code in this class reads or writes them.
 	/// </summary>
 	public static string dominated_value = string.Empty;
 	public static Rect dominated_rect = new Rect(319, 104, 1450, 811);
 
-	public static float endless_x = (float)727;
-	public static float endless_y = (float)479;
-	public static float endless_width = (float)459;
-	public static float endless_height = (float)118;
+	public static float endless_x = 727;
+	public static float endless_y = 479;
+	public static float endless_width = 459;
+	public static float endless_height = 118;
 	public static string endless_value = string.Empty;
 	public static Rect endless_rect = new Rect(727, 479, 459, 118);
 
 	/// <summary>
 	/// Same rectangle as endless, so drawing both puts one exactly over the other.
 	/// </summary>
-	public static float dominatedWorse2_x = (float)727;
-	public static float dominatedWorse2_y = (float)479;
-	public static float dominatedWorse2_width = (float)459;
-	public static float dominatedWorse2_height = (float)118;
+	public static float dominatedWorse2_x = 727;
+	public static float dominatedWorse2_y = 479;
+	public static float dominatedWorse2_width = 459;
+	public static float dominatedWorse2_height = 118;
 	public static string dominatedWorse2_value = string.Empty;
 	public static Rect dominatedWorse2_rect = new Rect(727, 479, 459, 118);
 
-	public static float dominatedWorse1_x = (float)628;
-	public static float dominatedWorse1_y = (float)487;
-	public static float dominatedWorse1_width = (float)662;
-	public static float dominatedWorse1_height = (float)126;
+	public static float dominatedWorse1_x = 628;
+	public static float dominatedWorse1_y = 487;
+	public static float dominatedWorse1_width = 662;
+	public static float dominatedWorse1_height = 126;
 	public static string dominatedWorse1_value = string.Empty;
 	public static Rect dominatedWorse1_rect = new Rect(628, 487, 662, 126);
 
-	public static float dominatedUber_x = (float)685;
-	public static float dominatedUber_y = (float)479;
-	public static float dominatedUber_width = (float)548;
-	public static float dominatedUber_height = (float)135;
+	public static float dominatedUber_x = 685;
+	public static float dominatedUber_y = 479;
+	public static float dominatedUber_width = 548;
+	public static float dominatedUber_height = 135;
 	public static string dominatedUber_value = string.Empty;
 	public static Rect dominatedUber_rect = new Rect(685, 479, 548, 135);
 
-	public static float dominatedNormal_x = (float)743;
-	public static float dominatedNormal_y = (float)476;
-	public static float dominatedNormal_width = (float)432;
-	public static float dominatedNormal_height = (float)138;
+	public static float dominatedNormal_x = 743;
+	public static float dominatedNormal_y = 476;
+	public static float dominatedNormal_width = 432;
+	public static float dominatedNormal_height = 138;
 	public static string dominatedNormal_value = string.Empty;
 	public static Rect dominatedNormal_rect = new Rect(743, 476, 432, 138);
 
-	public static float dominatedTopTen_x = (float)786;
-	public static float dominatedTopTen_y = (float)483;
-	public static float dominatedTopTen_width = (float)330;
-	public static float dominatedTopTen_height = (float)131;
+	public static float dominatedTopTen_x = 786;
+	public static float dominatedTopTen_y = 483;
+	public static float dominatedTopTen_width = 330;
+	public static float dominatedTopTen_height = 131;
 	public static string dominatedTopTen_value = string.Empty;
 	public static Rect dominatedTopTen_rect = new Rect(786, 483, 330, 131);
 
-	public static float dominatedTop100_x = (float)766;
-	public static float dominatedTop100_y = (float)483;
-	public static float dominatedTop100_width = (float)380;
-	public static float dominatedTop100_height = (float)131;
+	public static float dominatedTop100_x = 766;
+	public static float dominatedTop100_y = 483;
+	public static float dominatedTop100_width = 380;
+	public static float dominatedTop100_height = 131;
 	public static string dominatedTop100_value = string.Empty;
 	public static Rect dominatedTop100_rect = new Rect(766, 483, 380, 131);
 
-	public static float dominatedPlace3_x = (float)739;
-	public static float dominatedPlace3_y = (float)479;
-	public static float dominatedPlace3_width = (float)443;
-	public static float dominatedPlace3_height = (float)135;
+	public static float dominatedPlace3_x = 739;
+	public static float dominatedPlace3_y = 479;
+	public static float dominatedPlace3_width = 443;
+	public static float dominatedPlace3_height = 135;
 	public static string dominatedPlace3_value = string.Empty;
 	public static Rect dominatedPlace3_rect = new Rect(739, 479, 443, 135);
 
-	public static float dominatedPlace2_x = (float)740;
-	public static float dominatedPlace2_y = (float)479;
-	public static float dominatedPlace2_width = (float)443;
-	public static float dominatedPlace2_height = (float)135;
+	public static float dominatedPlace2_x = 740;
+	public static float dominatedPlace2_y = 479;
+	public static float dominatedPlace2_width = 443;
+	public static float dominatedPlace2_height = 135;
 	public static string dominatedPlace2_value = string.Empty;
 	public static Rect dominatedPlace2_rect = new Rect(740, 479, 443, 135);
 
-	public static float dominatedPlace1_x = (float)733;
-	public static float dominatedPlace1_y = (float)479;
-	public static float dominatedPlace1_width = (float)456;
-	public static float dominatedPlace1_height = (float)135;
+	public static float dominatedPlace1_x = 733;
+	public static float dominatedPlace1_y = 479;
+	public static float dominatedPlace1_width = 456;
+	public static float dominatedPlace1_height = 135;
 	public static string dominatedPlace1_value = string.Empty;
 	public static Rect dominatedPlace1_rect = new Rect(733, 479, 456, 135);
 
@@ -116,17 +116,17 @@ public class MessagePsd {
 	/// This element starts at x 0 and is 1953 wide, so it spans the widest part of the layout.
 	/// Other full panels start at x 319.
 	/// </summary>
-	public static float tooSlow_x = (float)0;
-	public static float tooSlow_y = (float)104;
-	public static float tooSlow_width = (float)1953;
-	public static float tooSlow_height = (float)811;
+	public static float tooSlow_x = 0;
+	public static float tooSlow_y = 104;
+	public static float tooSlow_width = 1953;
+	public static float tooSlow_height = 811;
 	public static string tooSlow_value = string.Empty;
 	public static Rect tooSlow_rect = new Rect(0, 104, 1953, 811);
 
-	public static float bossLevel_x = (float)583;
-	public static float bossLevel_y = (float)406;
-	public static float bossLevel_width = (float)758;
-	public static float bossLevel_height = (float)277;
+	public static float bossLevel_x = 583;
+	public static float bossLevel_y = 406;
+	public static float bossLevel_width = 758;
+	public static float bossLevel_height = 277;
 	public static string bossLevel_value = string.Empty;
 	public static Rect bossLevel_rect = new Rect(583, 406, 758, 277);
 
@@ -134,17 +134,17 @@ public class MessagePsd {
 	/// These scoreDistance_ fields mirror the background's rectangle and are not read by
 	/// draw_scoreDistance, which draws each part from its own fields.
 	/// </summary>
-	public static float scoreDistance_x = (float)1048;
-	public static float scoreDistance_y = (float)601;
-	public static float scoreDistance_width = (float)189;
-	public static float scoreDistance_height = (float)87;
+	public static float scoreDistance_x = 1048;
+	public static float scoreDistance_y = 601;
+	public static float scoreDistance_width = 189;
+	public static float scoreDistance_height = 87;
 	public static string scoreDistance_value = string.Empty;
 	public static Rect scoreDistance_rect = new Rect(1048, 601, 189, 87);
 
-	public static float scoreDistance_background_x = (float)1048;
-	public static float scoreDistance_background_y = (float)601;
-	public static float scoreDistance_background_width = (float)189;
-	public static float scoreDistance_background_height = (float)87;
+	public static float scoreDistance_background_x = 1048;
+	public static float scoreDistance_background_y = 601;
+	public static float scoreDistance_background_width = 189;
+	public static float scoreDistance_background_height = 87;
 	public static string scoreDistance_background_value = string.Empty;
 	public static Rect scoreDistance_background_rect = new Rect(1048, 601, 189, 87);
 
@@ -152,10 +152,10 @@ public class MessagePsd {
 	/// The text area sits inside the background: it starts 24 right and 20 down, at (1072, 621).
 	/// Its right edge is 1072 + 96 = 1168, where the first-place icon starts.
 	/// </summary>
-	public static float scoreDistance_text_area_x = (float)1072;
-	public static float scoreDistance_text_area_y = (float)621;
-	public static float scoreDistance_text_area_width = (float)96;
-	public static float scoreDistance_text_area_height = (float)47;
+	public static float scoreDistance_text_area_x = 1072;
+	public static float scoreDistance_text_area_y = 621;
+	public static float scoreDistance_text_area_width = 96;
+	public static float scoreDistance_text_area_height = 47;
 	public static string scoreDistance_text_area_value = string.Empty;
 	public static Rect scoreDistance_text_area_rect = new Rect(1072, 621, 96, 47);
 
@@ -163,41 +163,41 @@ public class MessagePsd {
 	/// The three icons share y 621 and occupy nearly the same spot, with right edges of 1210, 1210
 	/// and 1211. draw_scoreDistance draws all three, and uber comes last, so it lands on top.
 	/// </summary>
-	public static float scoreDistance_firstPlace_x = (float)1168;
-	public static float scoreDistance_firstPlace_y = (float)621;
-	public static float scoreDistance_firstPlace_width = (float)42;
-	public static float scoreDistance_firstPlace_height = (float)48;
+	public static float scoreDistance_firstPlace_x = 1168;
+	public static float scoreDistance_firstPlace_y = 621;
+	public static float scoreDistance_firstPlace_width = 42;
+	public static float scoreDistance_firstPlace_height = 48;
 	public static string scoreDistance_firstPlace_value = string.Empty;
 	public static Rect scoreDistance_firstPlace_rect = new Rect(1168, 621, 42, 48);
 
-	public static float scoreDistance_normal_x = (float)1172;
-	public static float scoreDistance_normal_y = (float)621;
-	public static float scoreDistance_normal_width = (float)38;
-	public static float scoreDistance_normal_height = (float)51;
+	public static float scoreDistance_normal_x = 1172;
+	public static float scoreDistance_normal_y = 621;
+	public static float scoreDistance_normal_width = 38;
+	public static float scoreDistance_normal_height = 51;
 	public static string scoreDistance_normal_value = string.Empty;
 	public static Rect scoreDistance_normal_rect = new Rect(1172, 621, 38, 51);
 
-	public static float scoreDistance_uber_x = (float)1172;
-	public static float scoreDistance_uber_y = (float)621;
-	public static float scoreDistance_uber_width = (float)39;
-	public static float scoreDistance_uber_height = (float)44;
+	public static float scoreDistance_uber_x = 1172;
+	public static float scoreDistance_uber_y = 621;
+	public static float scoreDistance_uber_width = 39;
+	public static float scoreDistance_uber_height = 44;
 	public static string scoreDistance_uber_value = string.Empty;
 	public static Rect scoreDistance_uber_rect = new Rect(1172, 621, 39, 44);
 
-	public static float scoreMiddle_x = (float)806;
-	public static float scoreMiddle_y = (float)576;
-	public static float scoreMiddle_width = (float)306;
-	public static float scoreMiddle_height = (float)128;
+	public static float scoreMiddle_x = 806;
+	public static float scoreMiddle_y = 576;
+	public static float scoreMiddle_width = 306;
+	public static float scoreMiddle_height = 128;
 	public static string scoreMiddle_value = string.Empty;
 	public static Rect scoreMiddle_rect = new Rect(806, 576, 306, 128);
 
 	/// <summary>
 	/// Same rectangle as dominated, so the two panels cover the exact same area.
 	/// </summary>
-	public static float youDied_x = (float)319;
-	public static float youDied_y = (float)104;
-	public static float youDied_width = (float)1450;
-	public static float youDied_height = (float)811;
+	public static float youDied_x = 319;
+	public static float youDied_y = 104;
+	public static float youDied_width = 1450;
+	public static float youDied_height = 811;
 	public static string youDied_value = string.Empty;
 	public static Rect youDied_rect = new Rect(319, 104, 1450, 811);
 
