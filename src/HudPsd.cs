@@ -453,7 +453,7 @@ public class HudPsd
 		// restored after drawing. Without the restore, this tint and alpha would carry over to
 		// whatever is drawn next. The texture's colours are multiplied by this value: the defaults
 		// leave it unchanged, while alpha 0.5 draws it at half opacity.
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         // The offsets move the position only; the size always stays at the stored width and
@@ -461,179 +461,179 @@ public class HudPsd
         // class.
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(titleOverlay_x + offsetX, titleOverlay_y + offsetY, titleOverlay_width, titleOverlay_height), titleOverlay);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_titleOverlaySmall(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(titleOverlaySmall_x + offsetX, titleOverlaySmall_y + offsetY, titleOverlaySmall_width, titleOverlaySmall_height), titleOverlaySmall);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_aimOverlay(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(aimOverlay_x + offsetX, aimOverlay_y + offsetY, aimOverlay_width, aimOverlay_height), aimOverlay);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_aimTextSlot(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(aimTextSlot_x + offsetX, aimTextSlot_y + offsetY, aimTextSlot_width, aimTextSlot_height), aimTextSlot);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_timerText_area(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         // An area has no texture of its own. It is shown as an empty box in the current GUI skin's
         // box style, tinted the same way as the textures.
         UnityEngine.GUI.Box(new UnityEngine.Rect(timerText_area_x + offsetX, timerText_area_y + offsetY, timerText_area_width, timerText_area_height), string.Empty);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_scoreBackground(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(scoreBackground_x + offsetX, scoreBackground_y + offsetY, scoreBackground_width, scoreBackground_height), scoreBackground);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_scores_area(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.Box(new UnityEngine.Rect(scores_area_x + offsetX, scores_area_y + offsetY, scores_area_width, scores_area_height), string.Empty);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_restartLevel(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(restartLevel_x + offsetX, restartLevel_y + offsetY, restartLevel_width, restartLevel_height), restartLevel);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_DEBUGLevelName(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(DEBUGLevelName_x + offsetX, DEBUGLevelName_y + offsetY, DEBUGLevelName_width, DEBUGLevelName_height), DEBUGLevelName);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_deathOverlay(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(deathOverlay_x + offsetX, deathOverlay_y + offsetY, deathOverlay_width, deathOverlay_height), deathOverlay);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_deathSplatter(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(deathSplatter_x + offsetX, deathSplatter_y + offsetY, deathSplatter_width, deathSplatter_height), deathSplatter);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_winLayer(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(winLayer_x + offsetX, winLayer_y + offsetY, winLayer_width, winLayer_height), winLayer);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_tooSlowLayer(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(tooSlowLayer_x + offsetX, tooSlowLayer_y + offsetY, tooSlowLayer_width, tooSlowLayer_height), tooSlowLayer);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_portalOverlay(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(portalOverlay_x + offsetX, portalOverlay_y + offsetY, portalOverlay_width, portalOverlay_height), portalOverlay);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_tooSlowOverlay(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(tooSlowOverlay_x + offsetX, tooSlowOverlay_y + offsetY, tooSlowOverlay_width, tooSlowOverlay_height), tooSlowOverlay);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_proximityRight(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(proximityRight_x + offsetX, proximityRight_y + offsetY, proximityRight_width, proximityRight_height), proximityRight);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_proximityLeft(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(proximityLeft_x + offsetX, proximityLeft_y + offsetY, proximityLeft_width, proximityLeft_height), proximityLeft);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_run(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(run_x + offsetX, run_y + offsetY, run_width, run_height), run);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	/// <summary>
@@ -687,32 +687,32 @@ public class HudPsd
 
 	public static void draw_messageBackgroundHighlight(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(messageBackgroundHighlight_x + offsetX, messageBackgroundHighlight_y + offsetY, messageBackgroundHighlight_width, messageBackgroundHighlight_height), messageBackgroundHighlight);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_messageBackground(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(messageBackground_x + offsetX, messageBackground_y + offsetY, messageBackground_width, messageBackground_height), messageBackground);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_clitty(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(clitty_x + offsetX, clitty_y + offsetY, clitty_width, clitty_height), clitty);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	/// <summary>
@@ -744,12 +744,12 @@ public class HudPsd
 
 	public static void draw_clittyOrigin_area(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.Box(new UnityEngine.Rect(clittyOrigin_area_x + offsetX, clittyOrigin_area_y + offsetY, clittyOrigin_area_width, clittyOrigin_area_height), string.Empty);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	/// <summary>
@@ -783,32 +783,32 @@ public class HudPsd
 
 	public static void draw_infoNormal(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(infoNormal_x + offsetX, infoNormal_y + offsetY, infoNormal_width, infoNormal_height), infoNormal);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_infoUber(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(infoUber_x + offsetX, infoUber_y + offsetY, infoUber_width, infoUber_height), infoUber);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static void draw_button2of2(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(button2of2_x + offsetX, button2of2_y + offsetY, button2of2_width, button2of2_height), button2of2);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	/// <summary>
@@ -841,12 +841,12 @@ public class HudPsd
 
 	public static void draw_button1of2(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(button1of2_x + offsetX, button1of2_y + offsetY, button1of2_width, button1of2_height), button1of2);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static bool button_button1of2(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
@@ -875,12 +875,12 @@ public class HudPsd
 
 	public static void draw_button3of3(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(button3of3_x + offsetX, button3of3_y + offsetY, button3of3_width, button3of3_height), button3of3);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static bool button_button3of3(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
@@ -909,12 +909,12 @@ public class HudPsd
 
 	public static void draw_button2of3(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(button2of3_x + offsetX, button2of3_y + offsetY, button2of3_width, button2of3_height), button2of3);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static bool button_button2of3(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
@@ -943,12 +943,12 @@ public class HudPsd
 
 	public static void draw_button1of3(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(button1of3_x + offsetX, button1of3_y + offsetY, button1of3_width, button1of3_height), button1of3);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	public static bool button_button1of3(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
@@ -977,12 +977,12 @@ public class HudPsd
 
 	public static void draw_watchReplay(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(watchReplay_x + offsetX, watchReplay_y + offsetY, watchReplay_width, watchReplay_height), watchReplay);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	/// <summary>
@@ -1014,12 +1014,12 @@ public class HudPsd
 
 	public static void draw_timerBackground(float offsetX = 0, float offsetY = 0, float alpha = 1f, float r = 1, float g = 1, float b = 1)
 	{
-		var _c = UnityEngine.GUI.color;
+		var oldColor = UnityEngine.GUI.color;
 		UnityEngine.GUI.color = new UnityEngine.Color(r, g, b, alpha);
 
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(timerBackground_x + offsetX, timerBackground_y + offsetY, timerBackground_width, timerBackground_height), timerBackground);
 
-		UnityEngine.GUI.color = _c;
+		UnityEngine.GUI.color = oldColor;
 	}
 
 	/// <summary>
