@@ -165,8 +165,8 @@ private static bool inited = false;
 	{
 		// Asking for a control ID keeps the control ID sequence stable for other controls,
 		// whichever branch runs.
-		var cntrol = GUIUtility.GetControlID(FocusType.Passive);
-		var eventType = Event.current.GetTypeForControl(cntrol);
+		var control = GUIUtility.GetControlID(FocusType.Passive);
+		var eventType = Event.current.GetTypeForControl(control);
 		bool value = false;
 
 		if(eventType == EventType.Repaint)
@@ -208,8 +208,8 @@ private static bool inited = false;
 	
 	public static bool button_buttonPlay(float offsetX = 0, float offsetY = 0, float alpha=1f, float r=1f, float g=1f, float b=1f)
 	{
-		var cntrol = GUIUtility.GetControlID(FocusType.Passive);
-		var eventType = Event.current.GetTypeForControl(cntrol);
+		var control = GUIUtility.GetControlID(FocusType.Passive);
+		var eventType = Event.current.GetTypeForControl(control);
 		bool value = false;
 
 		if(eventType == EventType.Repaint)
@@ -242,8 +242,8 @@ private static bool inited = false;
 	
 	public static bool button_buttonBack(float offsetX = 0, float offsetY = 0, float alpha=1f, float r=1f, float g=1f, float b=1f)
 	{
-		var cntrol = GUIUtility.GetControlID(FocusType.Passive);
-		var eventType = Event.current.GetTypeForControl(cntrol);
+		var control = GUIUtility.GetControlID(FocusType.Passive);
+		var eventType = Event.current.GetTypeForControl(control);
 		bool value = false;
 
 		if(eventType == EventType.Repaint)
