@@ -98,12 +98,12 @@ public class SpeedrunEndPsd {
         // A passive control id is taken on every event, so the order of calls stays the same
         // between layout, repaint and input passes.
         var buttonId = GUIUtility.GetControlID(FocusType.Passive);
-        var e = Event.current.GetTypeForControl(buttonId);
+        var eventType = Event.current.GetTypeForControl(buttonId);
         bool result = false;
 
-        if (e == EventType.Repaint) {
+        if (eventType == EventType.Repaint) {
             draw_button2of2(offsetX, offsetY, alpha, r, g, b);
-        } else if (e == EventType.MouseDown) {
+        } else if (eventType == EventType.MouseDown) {
             // Rect is a struct, so this is a copy and the offsets do not change the stored
             // button2of2_rect.
             var rect = button2of2_rect;
@@ -137,12 +137,12 @@ public class SpeedrunEndPsd {
     /// </summary>
     public static bool button_button1of2(float offsetX = 0, float offsetY = 0, float alpha = 1, float r = 1, float g = 1, float b = 1) {
         var buttonId = GUIUtility.GetControlID(FocusType.Passive);
-        var e = Event.current.GetTypeForControl(buttonId);
+        var eventType = Event.current.GetTypeForControl(buttonId);
         bool result = false;
 
-        if (e == EventType.Repaint) {
+        if (eventType == EventType.Repaint) {
             draw_button1of2(offsetX, offsetY, alpha, r, g, b);
-        } else if (e == EventType.MouseDown) {
+        } else if (eventType == EventType.MouseDown) {
             var rect = button1of2_rect;
             rect.x += offsetX;
             rect.y += offsetY;
