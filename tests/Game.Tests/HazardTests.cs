@@ -49,7 +49,7 @@ public class HazardTests
 	[Fact]
 	public void FireballFliesIntoACrackedWallBreaksItAndBurnsOut()
 	{
-		GameManager manager = run();
+		run();
 		Transform eye = CharacterView.instance.playerCamera.transform;
 		GameObject wall = GameObject.CreatePrimitive(PrimitiveType.Plane);
 		wall.transform.parent = Game.level.transform;
