@@ -85,13 +85,13 @@ public class Level
 	private static Level loadLevelFromStream(BinaryReader binaryStream, float importerFileScale, string debugPath)
 	{
 		Level level = new Level();
-		char[] value = binaryStream.ReadChars(3);
-		byte b = binaryStream.ReadByte();
+		char[] magic = binaryStream.ReadChars(3);
+		byte version = binaryStream.ReadByte();
 		// A bad header is only logged and parsing goes on, so a wrong file yields garbage or an
 		// end-of-stream exception.
-		if (new string(value) != "SAP" || b != 1)
+		if (new string(magic) != "SAP" || version != 1)
 		{
-			Debug.LogError((object)(".sap file is not correct! for file: " + debugPath));
+			Debug.LogError(".sap file is not correct! for file: " + debugPath);
 		}
 		// The file stores x, z, y, so y and z are swapped on read, then the point is rotated into
 		// Unity axes.
@@ -105,15 +105,15 @@ public class Level
 		level.spawnPointRotation.z = binaryStream.ReadSingle();
 		level.spawnPointRotation.w = binaryStream.ReadSingle();
 		level.spawnPointRotation = Quaternion.Euler(180f, 0f, 0f) * Quaternion.Euler(0f, 0f, 180f) * level.spawnPointRotation;
-		int num = binaryStream.ReadInt32();
-		level.geometry = new EntityGeometry[num];
-		for (int i = 0; i < num; i++)
+		int geometryCount = binaryStream.ReadInt32();
+		level.geometry = new EntityGeometry[geometryCount];
+		for (int i = 0; i < geometryCount; i++)
 		{
 			EntityGeometry entityGeometry = level.geometry[i] = new EntityGeometry();
 			entityGeometry.originalName = readFixedSizeString(binaryStream, 64);
-			int num2 = binaryStream.ReadInt32();
-			entityGeometry.topEdges = new Vector3[num2];
-			for (int j = 0; j < num2; j++)
+			int edgeCount = binaryStream.ReadInt32();
+			entityGeometry.topEdges = new Vector3[edgeCount];
+			for (int j = 0; j < edgeCount; j++)
 			{
 				// Geometry uses the caller's importerFileScale instead of the fixed factor of 2,
 				// and a different rotation.
@@ -123,30 +123,30 @@ public class Level
 				entityGeometry.topEdges[j] = Quaternion.Euler(0f, 0f, 180f) * Quaternion.Euler(90f, 0f, 0f) * entityGeometry.topEdges[j];
 			}
 		}
-		int num3 = binaryStream.ReadInt32();
-		level.instances = new Instance[num3];
-		for (int k = 0; k < num3; k++)
+		int instanceCount = binaryStream.ReadInt32();
+		level.instances = new Instance[instanceCount];
+		for (int k = 0; k < instanceCount; k++)
 		{
 			Instance instance = level.instances[k] = new Instance();
 			instance.originalName = readFixedSizeString(binaryStream, 64);
 			instance.identifier = readFixedSizeString(binaryStream, 64);
-			int num4 = binaryStream.ReadInt32();
-			instance.tags = new Tag[num4];
-			for (int l = 0; l < num4; l++)
+			int tagCount = binaryStream.ReadInt32();
+			instance.tags = new Tag[tagCount];
+			for (int l = 0; l < tagCount; l++)
 			{
 				Tag tag = instance.tags[l] = new Tag();
 				tag.name = readFixedSizeString(binaryStream, 64);
-				int num5 = binaryStream.ReadInt32();
-				tag.properties = new string[num5];
-				for (int m = 0; m < num5; m++)
+				int propertyCount = binaryStream.ReadInt32();
+				tag.properties = new string[propertyCount];
+				for (int m = 0; m < propertyCount; m++)
 				{
 					tag.properties[m] = readFixedSizeString(binaryStream, 64);
 				}
 			}
 		}
-		int num6 = binaryStream.ReadInt32();
-		level.removeEnvironment = new Sphere[num6];
-		for (int n = 0; n < num6; n++)
+		int sphereCount = binaryStream.ReadInt32();
+		level.removeEnvironment = new Sphere[sphereCount];
+		for (int n = 0; n < sphereCount; n++)
 		{
 			// The radius is multiplied by 4, and the position is scaled by 2 as with the spawn
 			// point.
@@ -156,29 +156,29 @@ public class Level
 			level.removeEnvironment[n].position.y = binaryStream.ReadSingle();
 			level.removeEnvironment[n].position = Quaternion.Euler(180f, 0f, 0f) * Quaternion.Euler(0f, 0f, 180f) * (level.removeEnvironment[n].position * 2f);
 		}
-		int num7 = binaryStream.ReadInt32();
-		level.objects = new LevelObject[num7];
-		for (int num8 = 0; num8 < num7; num8++)
+		int objectCount = binaryStream.ReadInt32();
+		level.objects = new LevelObject[objectCount];
+		for (int objectIndex = 0; objectIndex < objectCount; objectIndex++)
 		{
 			// Sphere and LevelObject are written field by field in place, which only works if they
 			// are structs.
-			level.objects[num8].originalName = readFixedSizeString(binaryStream, 64);
-			level.objects[num8].instance = readFixedSizeString(binaryStream, 64);
+			level.objects[objectIndex].originalName = readFixedSizeString(binaryStream, 64);
+			level.objects[objectIndex].instance = readFixedSizeString(binaryStream, 64);
 			// Object positions are rotated but, unlike the spawn point, not scaled.
-			level.objects[num8].position.x = binaryStream.ReadSingle();
-			level.objects[num8].position.z = binaryStream.ReadSingle();
-			level.objects[num8].position.y = binaryStream.ReadSingle();
-			level.objects[num8].position = Quaternion.Euler(180f, 0f, 0f) * Quaternion.Euler(0f, 0f, 180f) * level.objects[num8].position;
-			level.objects[num8].rotation.x = binaryStream.ReadSingle();
-			level.objects[num8].rotation.z = binaryStream.ReadSingle();
+			level.objects[objectIndex].position.x = binaryStream.ReadSingle();
+			level.objects[objectIndex].position.z = binaryStream.ReadSingle();
+			level.objects[objectIndex].position.y = binaryStream.ReadSingle();
+			level.objects[objectIndex].position = Quaternion.Euler(180f, 0f, 0f) * Quaternion.Euler(0f, 0f, 180f) * level.objects[objectIndex].position;
+			level.objects[objectIndex].rotation.x = binaryStream.ReadSingle();
+			level.objects[objectIndex].rotation.z = binaryStream.ReadSingle();
 			// The quaternion is stored as x, z, y with y negated, to match the axis swap.
-			level.objects[num8].rotation.y = 0f - binaryStream.ReadSingle();
-			level.objects[num8].rotation.w = binaryStream.ReadSingle();
-			level.objects[num8].rotation = level.objects[num8].rotation;
+			level.objects[objectIndex].rotation.y = 0f - binaryStream.ReadSingle();
+			level.objects[objectIndex].rotation.w = binaryStream.ReadSingle();
+			level.objects[objectIndex].rotation = level.objects[objectIndex].rotation;
 			// Scale is read in x, y, z order with no axis swap.
-			level.objects[num8].scale.x = binaryStream.ReadSingle();
-			level.objects[num8].scale.y = binaryStream.ReadSingle();
-			level.objects[num8].scale.z = binaryStream.ReadSingle();
+			level.objects[objectIndex].scale.x = binaryStream.ReadSingle();
+			level.objects[objectIndex].scale.y = binaryStream.ReadSingle();
+			level.objects[objectIndex].scale.z = binaryStream.ReadSingle();
 		}
 		return level;
 	}
