@@ -99,7 +99,7 @@ public class Level
 		level.spawnPointPosition.z = binaryStream.ReadSingle();
 		level.spawnPointPosition.y = binaryStream.ReadSingle();
 		// Positions are scaled by 2, LEVEL_SCALE.
-		level.spawnPointPosition = Quaternion.Euler(180f, 0f, 0f) * Quaternion.Euler(0f, 0f, 180f) * (level.spawnPointPosition * 2f);
+		level.spawnPointPosition = Quaternion.Euler(180f, 0f, 0f) * Quaternion.Euler(0f, 0f, 180f) * (level.spawnPointPosition * LEVEL_SCALE);
 		level.spawnPointRotation.x = binaryStream.ReadSingle();
 		level.spawnPointRotation.y = binaryStream.ReadSingle();
 		level.spawnPointRotation.z = binaryStream.ReadSingle();
@@ -154,7 +154,7 @@ public class Level
 			level.removeEnvironment[n].position.x = binaryStream.ReadSingle();
 			level.removeEnvironment[n].position.z = binaryStream.ReadSingle();
 			level.removeEnvironment[n].position.y = binaryStream.ReadSingle();
-			level.removeEnvironment[n].position = Quaternion.Euler(180f, 0f, 0f) * Quaternion.Euler(0f, 0f, 180f) * (level.removeEnvironment[n].position * 2f);
+			level.removeEnvironment[n].position = Quaternion.Euler(180f, 0f, 0f) * Quaternion.Euler(0f, 0f, 180f) * (level.removeEnvironment[n].position * LEVEL_SCALE);
 		}
 		int objectCount = binaryStream.ReadInt32();
 		level.objects = new LevelObject[objectCount];
