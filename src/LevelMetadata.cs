@@ -49,11 +49,11 @@ public class LevelMetadata
 			this.name = name;
 			// The target time is loosened by 25 percent: 5500 becomes 6875. A -1 input gives
 			// (int)(-1.25), which truncates to -1.
-			this.normalTime = (int)((float)normalTime * 1.25f);
+			this.normalTime = (int)(normalTime * 1.25f);
 			// A given expert time gets 2 percent slack (4800 becomes 4896). Without one, it is
 			// derived from the raw normalTime, not the scaled one: 5500 gives 5059 (roughly 0.92
 			// times 5500, truncated).
-			this.uberTime = ((uberTime >= 0) ? ((int)((float)uberTime * 1.02f)) : ((int)((float)normalTime * 0.91999996f)));
+			this.uberTime = ((uberTime >= 0) ? ((int)(uberTime * 1.02f)) : ((int)(normalTime * 0.91999996f)));
 			this.position = position;
 			this.environmentRotation = environmentRotation;
 		}
@@ -267,50 +267,50 @@ public class LevelMetadata
 	{
 		for (int i = 0; i < LevelSelector.levelMapping.Length; i++)
 		{
-			int num = LevelSelector.levelMapping[i].Length;
-			int num2 = -1;
-			for (int j = 0; j < num; j++)
+			int slotCount = LevelSelector.levelMapping[i].Length;
+			int previousLevelId = -1;
+			for (int j = 0; j < slotCount; j++)
 			{
-				int num3 = LevelSelector.levelMapping[i][j];
-				if (num3 >= 0)
+				int levelId = LevelSelector.levelMapping[i][j];
+				if (levelId >= 0)
 				{
-					levels[num3].zone = i + 1;
-					levels[num3].levelInZone = j + 1;
+					levels[levelId].zone = i + 1;
+					levels[levelId].levelInZone = j + 1;
 					// Only slots 0 to 8 with a following slot get nextLevelInZone, which may be -1
 					// if that slot is empty.
-					if (j + 1 < num && j < 9)
+					if (j + 1 < slotCount && j < 9)
 					{
-						levels[num3].nextLevelInZone = LevelSelector.levelMapping[i][j + 1];
+						levels[levelId].nextLevelInZone = LevelSelector.levelMapping[i][j + 1];
 						// Must be greater than 0, not 0 or above, so a previous level with id 0 is
 						// never linked, and neither are empty slots.
-						if (num2 > 0)
+						if (previousLevelId > 0)
 						{
-							levels[num3].previousLevelInZone = num2;
+							levels[levelId].previousLevelInZone = previousLevelId;
 						}
 						// Slot 8 points selection to the value 9, slot 9 points to 11 and slot 10
 						// points to 10. These are numbers fixed in the code, not level ids taken
 						// from the mapping.
 						if (j == 8)
 						{
-							levels[num3].nextLevelToSelect = 9;
+							levels[levelId].nextLevelToSelect = 9;
 						}
 					}
 					else if (j == 9)
 					{
-						if (num2 > 0)
+						if (previousLevelId > 0)
 						{
-							levels[num3].previousLevelInZone = num2;
+							levels[levelId].previousLevelInZone = previousLevelId;
 						}
-						levels[num3].nextLevelToSelect = 11;
+						levels[levelId].nextLevelToSelect = 11;
 					}
 					else if (j == 10)
 					{
-						levels[num3].nextLevelToSelect = 10;
+						levels[levelId].nextLevelToSelect = 10;
 					}
 				}
 				// This runs for negative entries too, so an empty slot clears the previous link of
 				// the slot after it.
-				num2 = num3;
+				previousLevelId = levelId;
 			}
 		}
 	}
