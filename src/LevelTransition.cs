@@ -44,14 +44,14 @@ public static class LevelTransition
 				startIntroSignalMinFrame = -1;
 			}
 		}
-		float num = Time.unscaledTime - levelTransitionTimestamp;
-		int num2 = ((levelTransitionDirection == Transition.INTRO) ? 1 : 0);
-		float num3 = LevelTransitionPsdAnimation.duration(num2);
+		float elapsed = Time.unscaledTime - levelTransitionTimestamp;
+		int animationIndex = ((levelTransitionDirection == Transition.INTRO) ? 1 : 0);
+		float duration = LevelTransitionPsdAnimation.duration(animationIndex);
 		// OUTRO keeps drawing past its duration and holds the closed screen until an intro starts.
 		// Only a finished intro resets the state to idle.
-		if (num < num3 || levelTransitionDirection == Transition.OUTRO)
+		if (elapsed < duration || levelTransitionDirection == Transition.OUTRO)
 		{
-			LevelTransitionPsdAnimation.doFrame(num2, num, false);
+			LevelTransitionPsdAnimation.doFrame(animationIndex, elapsed, false);
 			LevelTransitionPsdAnimation.animated_screenTop(0f, 50f, 1f, 1f, 1f, 1f);
 			LevelTransitionPsdAnimation.animated_screenBottom(0f, 0f, 1f, 1f, 1f, 1f);
 			LevelTransitionPsd.draw_topOverlay(0f, 0f, 1f, 1f, 1f, 1f);
@@ -94,9 +94,9 @@ public static class LevelTransition
 
 	public static bool transitionEnded()
 	{
-		int num = ((levelTransitionDirection == Transition.INTRO) ? 1 : 0);
-		float num2 = LevelTransitionPsdAnimation.duration(num);
-		return Time.unscaledTime - levelTransitionTimestamp > num2;
+		int animationIndex = ((levelTransitionDirection == Transition.INTRO) ? 1 : 0);
+		float duration = LevelTransitionPsdAnimation.duration(animationIndex);
+		return Time.unscaledTime - levelTransitionTimestamp > duration;
 	}
 
 	public static bool inProgress()
