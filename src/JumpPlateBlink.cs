@@ -38,24 +38,24 @@ public class JumpPlateBlink : MonoBehaviour
 
 	private void Update()
 	{
-		float num = Time.time - startTimestamp;
-		if (num < 0.25f)
+		float elapsed = Time.time - startTimestamp;
+		if (elapsed < 0.25f)
 		{
 			// A half sine wave over 0.25 s rises from 0 to 1 and falls back; at 0.125 s it peaks
 			// at 1, giving a tint of white * 2.5.
-			float num2 = Mathf.Sin(num / 0.25f * (float)Math.PI);
-			Color value = Color.white * (1f + num2 * 1.5f);
-			material.SetColor("_TintColor", value);
-			if ((bool)speaker)
+			float blink = Mathf.Sin(elapsed / 0.25f * (float)Math.PI);
+			Color tint = Color.white * (1f + blink * 1.5f);
+			material.SetColor("_TintColor", tint);
+			if (speaker)
 			{
-				speaker.blinkValue = num2;
+				speaker.blinkValue = blink;
 			}
 		}
 		else
 		{
 			// Resets the speaker value and the tint before self-destruction, so the glow never
 			// stays stuck at a mid-blink value.
-			if ((bool)speaker)
+			if (speaker)
 			{
 				speaker.blinkValue = 0f;
 			}
