@@ -12,9 +12,9 @@ public class LoadSap : MonoBehaviour
 		StreamReader theReader = File.OpenText (Application.persistentDataPath + "/test.sap");
 		while (!theReader.EndOfStream){
 			string name = theReader.ReadLine ();
-			int num = int.Parse (theReader.ReadLine ());
-			int[] indexes = new int[num*3];
-			for (int j =0; j<num*3; j++){
+			int numTris = int.Parse (theReader.ReadLine ());
+			int[] indexes = new int[numTris*3];
+			for (int j =0; j<numTris*3; j++){
 				indexes[j] = int.Parse (theReader.ReadLine ());
 			}
 			theReader.ReadLine();
