@@ -20,12 +20,12 @@ public class Peak : MonoBehaviour
 			Accounts.current.levels [Game.currentLevel].peakFound = true;
 			Accounts.flushGameData();
 			Hud.postAnnouncement("Peak Claimed!");
-			int x = 0;
+			int peaksFound = 0;
 			for( int i = 0 ; i < Accounts.current.levels.Count ; i++ ){
 				if(Accounts.current.levels [i].peakFound)
-					x++;
+					peaksFound++;
 			}
-			if( x >= 10 )
+			if( peaksFound >= 10 )
 			{
 				RallerixSteam.saveAchievement("TenPeaks");
 			}
