@@ -53,15 +53,15 @@ public class CrackedPlatform : MonoBehaviour
         Vector3 size = b.size;
         Vector3 max = b.max;
 
-        int savSize = 4;
+        int cellSize = 4;
         bool spawnedPixelParticles = false;
         // One debris effect per 4-unit cell, starting half a cell in; a bounds size of 10 gives
-        // cells at 2, 6 and 10? No: 2 and 6 only, since 10 is not below 10.
-        for (int x = savSize/2; x < size.x; x += savSize)
+        // cells at 2 and 6 only, since 10 is not below 10.
+        for (int x = cellSize/2; x < size.x; x += cellSize)
         {
-            for (int y = savSize / 2; y < size.y; y += savSize)
+            for (int y = cellSize / 2; y < size.y; y += cellSize)
             {
-                for (int z = savSize / 2; z < size.z; z += savSize)
+                for (int z = cellSize / 2; z < size.z; z += cellSize)
                 {
                     GameObject prefab = Resources.Load<GameObject>("Props/PlatformDestroyAnimation");
                     GameObject inst = Instantiate(prefab);
