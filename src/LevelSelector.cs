@@ -301,7 +301,7 @@ public class LevelSelector : MonoBehaviour {
 		Game g = GetComponent<Game>();
 		// Level 118 is the one whose taunt flag Update and the demo end screen set when its beer
 		// is picked up.
-		g.changeLevel(118, false, false);
+		g.changeLevel(LevelMetadata.LEVEL_SELECTOR, false, false);
 		RenderSettings.skybox = null;
 
 		originalCameraY = selectorCamera.transform.position.y;
@@ -575,7 +575,7 @@ public class LevelSelector : MonoBehaviour {
 				{
 					Destroy(hit.transform.gameObject);
 					OneLiners.beerPickedUp();
-					Accounts.current.levels[118].tauntFound = true;
+					Accounts.current.levels[LevelMetadata.LEVEL_SELECTOR].tauntFound = true;
 					Accounts.flushGameData();
 				}
 			}
@@ -890,7 +890,7 @@ public class LevelSelector : MonoBehaviour {
 			// Six quick clicks jump straight into level 9 (SECRET_LEVEL).
 			if (portalClickCounter >= 2 * 3)
 			{
-				Accounts.current.lastLevel = 9;
+				Accounts.current.lastLevel = LevelSelector.SECRET_LEVEL;
 				SceneManager.LoadScene("Game");
 			}
 		}
@@ -918,7 +918,7 @@ public class LevelSelector : MonoBehaviour {
 
 		// Marking the beer here writes into the stored account data, which Accounts.flushGameData
 		// then saves.
-		LevelData tauntLevelData = Accounts.current.levels[118];
+		LevelData tauntLevelData = Accounts.current.levels[LevelMetadata.LEVEL_SELECTOR];
 		if (!tauntLevelData.tauntFound)
 		{
 			if (DemoEndScreenPsd.button_taunt(0, 0, 1, 1, 1, 1))
@@ -1520,7 +1520,7 @@ public class LevelSelector : MonoBehaviour {
 	private static int currentDemoScore()
 	{
 		LevelData normalLevelData = Accounts.current.levels[LevelSelector.SECRET_LEVEL];
-		LevelData selectorLevelData = Accounts.current.levels[118];
+		LevelData selectorLevelData = Accounts.current.levels[LevelMetadata.LEVEL_SELECTOR];
 
 		int skullsWon = LevelSelector.skullsForZone(0)
 			+ (normalLevelData.skullWonTier > 0 ? 1 : 0);
