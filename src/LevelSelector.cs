@@ -1557,9 +1557,9 @@ public class LevelSelector : MonoBehaviour {
 		// later calls.
 		if (LevelSelector.currentDemoScore() == LevelSelector.DemoMaxScore)
 		{
-			bool defeatTest00 = false;
-			SteamUserStats.GetAchievement("DemoComplete", out defeatTest00);
-			if (!defeatTest00)
+			bool alreadyAchieved = false;
+			SteamUserStats.GetAchievement("DemoComplete", out alreadyAchieved);
+			if (!alreadyAchieved)
 			{
 				SteamUserStats.SetAchievement("DemoComplete");
 				SteamUserStats.StoreStats();
