@@ -279,8 +279,8 @@ namespace ProcGen
             // terrain curve.
             for (int i = 1; i < 32; i++)
             {
-                float val = UnityEngine.Random.Range(-0.5f, 0.5f);
-                perlinNoisePoints[i] = Mathf.Clamp01(perlinNoisePoints[i - 1] + val);
+                float step = UnityEngine.Random.Range(-0.5f, 0.5f);
+                perlinNoisePoints[i] = Mathf.Clamp01(perlinNoisePoints[i - 1] + step);
             }
 
             chillTimer = UnityEngine.Random.Range(chillTimerMin, chillTimerMax);
@@ -325,7 +325,7 @@ namespace ProcGen
                 // Difficulty rises with distance. For example, globalDistance 15 gives a target of
                 // 1, which makes platformDifficulty 1, hazardDifficulty 2 and premadeDifficulty 1;
                 // from 30 onward hazardDifficulty stays at its cap of 3.
-                SetDifficulty((float)globalDistance / 15f);
+                SetDifficulty(globalDistance / 15f);
                 // Both timers count down on skipped steps too, so a long premade uses up time
                 // toward the next chill section and the next state change.
                 chillTimer--;
@@ -454,12 +454,12 @@ namespace ProcGen
                                         // Pieces are spread evenly from the start lane toward the
                                         // target lane. The last piece sits at (n-1)/n of the way,
                                         // not on the target itself.
-                                        float xPos = ((float)j / (float)bridgeLength);
+                                        float xPos = ((float)j / bridgeLength);
                                         xPos *= misalignment;
                                         xPos += furthestIndex;
 
                                         float zPos = platformPositions[furthestIndex] + 2;
-                                        zPos += ((float)j / (float)bridgeLength) * lengthInDist;
+                                        zPos += ((float)j / bridgeLength) * lengthInDist;
                                         zPos *= 4;
 
                                         float yPos = GetHeightOffset(zPos) + 19;
@@ -514,7 +514,7 @@ namespace ProcGen
                                         // its centre.
                                         if (newPlatforms[j].length > 2)
                                         {
-                                            float platformCenter = (float)(newPlatforms[j].length) * 0.5f;
+                                            float platformCenter = newPlatforms[j].length * 0.5f;
                                             Vector3 hazPos = new Vector3(newPlatforms[j].startLane * 2, 5.1f, newPlatforms[j].startDistance + platformCenter);
                                             Instance p = new Instance(3, hazPos * 4f, Quaternion.identity, new Vector3(1, 1, 1));
                                             p.position += new Vector3(0f, GetHeightOffset(p.position.z), 0f);
@@ -664,9 +664,9 @@ namespace ProcGen
             const float modifier = 100;
             for (int i = 0; i < list.Count; i++)
             {
-                float val = modifier - Mathf.Abs(premadeDifficulty - list[i].difficulty);
-                totalProb += val;
-                probabilities[i] = val;
+                float weight = modifier - Mathf.Abs(premadeDifficulty - list[i].difficulty);
+                totalProb += weight;
+                probabilities[i] = weight;
             }
 
             float rand = UnityEngine.Random.Range(0f, totalProb);
@@ -678,9 +678,7 @@ namespace ProcGen
                 if (rand < 0)
                     break;
             }
-            PremadeData randomData = list[index];
-
-            return randomData;
+            return list[index];
         }
 
         /// <summary>
