@@ -882,8 +882,8 @@ public class FPSInputController : MonoBehaviour
 
     void handleMouseLook()
     {
-        float xAxis = player.GetAxis(2);
-        float yAxis = player.GetAxis(3);
+        float xAxis = player.GetAxis(RewiredActions.Look_Horizontal);
+        float yAxis = player.GetAxis(RewiredActions.Look_Vertical);
         float mouseSensitivity = GameSettings.settings.mouseSensitivity;
 
         if (Input.GetKeyDown(KeyCode.F10))
@@ -936,14 +936,14 @@ public class FPSInputController : MonoBehaviour
             helperYAxisMovingDelay -= Time.unscaledDeltaTime;
         }
 
-        if (player.GetButtonDown(4))
+        if (player.GetButtonDown(RewiredActions.Fire1))
         {
             Replay.reportEvent(ReplayEvent.FIRE1);
             shootFireball();
             helperYAxisReturnDelay = helperYAxisReturnDelayDuration;
         }
 
-        if (player.GetButtonDown(5))
+        if (player.GetButtonDown(RewiredActions.Fire2))
         {
             Replay.reportEvent(ReplayEvent.FIRE2);
 
@@ -1018,7 +1018,7 @@ public class FPSInputController : MonoBehaviour
         // Holding this button slows time to 0.2, narrows FOV by 7 each frame down to about 20, and
         // halves running speed; the original sensitivity and FOV are saved on press and restored
         // on release.
-        if (player.GetButtonDown(25))
+        if (player.GetButtonDown(RewiredActions.SlowTime))
         {
             originalSensitivity = GameSettings.settings.mouseSensitivity;
             originalFOV = GameSettings.settings.fov;
@@ -1027,7 +1027,7 @@ public class FPSInputController : MonoBehaviour
             axisMoveSpeed = 1f;
         }
 
-        if (player.GetButton(25))
+        if (player.GetButton(RewiredActions.SlowTime))
         {
             if(GameSettings.settings.fov > 20f)
             {
@@ -1038,7 +1038,7 @@ public class FPSInputController : MonoBehaviour
             runningSpeed = 0.5f;
         }
 
-        if (player.GetButtonUp(25))
+        if (player.GetButtonUp(RewiredActions.SlowTime))
         {
             GameSettings.settings.mouseSensitivity = originalSensitivity;
             GameSettings.settings.fov = originalFOV;
@@ -1069,7 +1069,7 @@ public class FPSInputController : MonoBehaviour
     {
         float targetCameraTiltAngle = 0;
 
-        Vector3 direction = new Vector3(player.GetAxis(0), 0, player.GetAxis(1));
+        Vector3 direction = new Vector3(player.GetAxis(RewiredActions.Move_Horizontal), 0, player.GetAxis(RewiredActions.Move_Vertical));
 
         if (direction.z > 0)
         {
@@ -1082,7 +1082,7 @@ public class FPSInputController : MonoBehaviour
         {
             direction.Normalize();
             float moveSpeed = 1f;
-            if (player.GetButton(6)) // Modifier keys to lower move speed
+            if (player.GetButton(RewiredActions.Walk)) // Modifier keys to lower move speed
             {
                 moveSpeed *= 0.5f;
             }
@@ -1121,13 +1121,13 @@ public class FPSInputController : MonoBehaviour
         walkSound.shouldPlay = direction != Vector3.zero && motor.grounded;
 
         motor.inputMoveDirection = transform.rotation * direction;
-        motor.inputJump = player.GetButton(8);
+        motor.inputJump = player.GetButton(RewiredActions.Jump);
 
-        if (player.GetButtonUp(8))
+        if (player.GetButtonUp(RewiredActions.Jump))
         {
             motor.inputJumpUpTimestamp = Time.time;
         }
-        if (player.GetButtonDown(8))
+        if (player.GetButtonDown(RewiredActions.Jump))
         {
             motor.inputJumpDownTimestamp = Time.time;
         }
@@ -1299,12 +1299,12 @@ public class FPSInputController : MonoBehaviour
         // Moves the ratio at most 4 units per second so the shoot origin does not jump.
         distanceFromWallToRightRatio = Mathf.MoveTowards(distanceFromWallToRightRatio, targetAlhpaDistnace, Time.deltaTime * 4f);
 
-		if (!controllerHelpers && player.GetButtonDown(4))
+		if (!controllerHelpers && player.GetButtonDown(RewiredActions.Fire1))
         {
             Replay.reportEvent(ReplayEvent.FIRE1);
             shootFireball();
         }
-        if (!controllerHelpers && player.GetButtonDown(5))
+        if (!controllerHelpers && player.GetButtonDown(RewiredActions.Fire2))
         {
 			Replay.reportEvent(ReplayEvent.FIRE2);
             doFire2();
@@ -1312,7 +1312,7 @@ public class FPSInputController : MonoBehaviour
 
         if (power == PowerupType.GRAVITY)
         {
-            if (player.GetButton(5))
+            if (player.GetButton(RewiredActions.Fire2))
             {
                 Replay.reportEvent(ReplayEvent.GRAVITY_POWER, 1);
                 gravityPower(true);
@@ -1324,7 +1324,7 @@ public class FPSInputController : MonoBehaviour
             }
         }
 
-        if (player.GetButtonDown(7))
+        if (player.GetButtonDown(RewiredActions.MetalFingers))
         {
             characterView.handAnimations[CharacterView.selectedHand].Stop();
             characterView.handAnimations[CharacterView.selectedHand].Play("Metal", PlayMode.StopAll);
