@@ -193,9 +193,9 @@ public class FPSInputController : MonoBehaviour
     void Awake()
     {
         GameObject characterViewResource = (GameObject)Resources.Load("Character/CharacterView");
-        GameObject obj = (GameObject)Instantiate(characterViewResource);
-        characterView = obj.GetComponent<CharacterView>();
-        GetComponent<HandEffects>().hand = obj; // the rings follow whichever hand of the view is shown
+        GameObject characterViewObject = Instantiate(characterViewResource);
+        characterView = characterViewObject.GetComponent<CharacterView>();
+        GetComponent<HandEffects>().hand = characterViewObject; // the rings follow whichever hand of the view is shown
 
         lastFrameHand = CharacterView.selectedHand;
         originalHandPositionX = characterView.hands[lastFrameHand].transform.localPosition.x;
@@ -394,7 +394,7 @@ public class FPSInputController : MonoBehaviour
 
         // Samples the pose for the split rewind at most SPLIT_FRAME_SAMPLES_PER_SECOND times a
         // second (every 0.05s), and only while a ghost exists and no merge is playing back.
-        if (!splitTransitionInProgress && splitGhost != null && Time.time - splitFrameLastSampleTimestamp > 1.0f / (float) SPLIT_FRAME_SAMPLES_PER_SECOND)
+        if (!splitTransitionInProgress && splitGhost != null && Time.time - splitFrameLastSampleTimestamp > 1.0f / SPLIT_FRAME_SAMPLES_PER_SECOND)
         {
             splitFrameLastSampleTimestamp = Time.time;
             int frameIndex = splitFrameCounter;
@@ -594,8 +594,8 @@ public class FPSInputController : MonoBehaviour
         if (shakeTimestamp > 0 && deltaShakeTime < shakeInterval)
         {
             float t = deltaShakeTime / shakeInterval;
-            Vector3 vector = UnityEngine.Random.insideUnitSphere * magnitude * shakeImpactVelocity * shakeCurve.Evaluate(t);
-            shakeRotation = Quaternion.Euler(vector.x, vector.y, vector.z);
+            Vector3 shakeEuler = UnityEngine.Random.insideUnitSphere * magnitude * shakeImpactVelocity * shakeCurve.Evaluate(t);
+            shakeRotation = Quaternion.Euler(shakeEuler.x, shakeEuler.y, shakeEuler.z);
         }
         else
         {
@@ -1413,7 +1413,7 @@ public class FPSInputController : MonoBehaviour
             {
                 Vector3 pos = activePlatformProjectile.transform.position;
                 GameObject platformResource = Resources.Load<GameObject>("Props/SpawningPlatformPowerupPrefab");
-                GameObject platform = (GameObject)(Instantiate(platformResource));
+                GameObject platform = Instantiate(platformResource);
                 platform.transform.position = pos - Vector3.up;
 				platform.transform.parent = Game.transientLevelContainer.transform;
 				activePlatformProjectile.kill();
@@ -1429,7 +1429,7 @@ public class FPSInputController : MonoBehaviour
             if (splitGhost == null)
             {
                 GameObject splitGhostResource = Resources.Load<GameObject>("Props/SplitLocationMarker");
-                splitGhost = (GameObject)(Instantiate(splitGhostResource));
+                splitGhost = Instantiate(splitGhostResource);
 				splitGhost.transform.parent = Game.transientLevelContainer.transform;
 
 				characterView.weaponCamera.GetComponent<GhostOverlayEffect>().intensity = 1f;
@@ -1707,13 +1707,13 @@ public class FPSInputController : MonoBehaviour
 			
             if (impact > 0)
             {
-                GameObject landParticlesObject = (GameObject)Instantiate(landParticles, pos, Quaternion.Euler(-90, 0, 0));
+                GameObject landParticlesObject = Instantiate(landParticles, pos, Quaternion.Euler(-90, 0, 0));
 				landParticlesObject.transform.parent = Game.transientLevelContainer.transform;
 				shakeScreen(impact);
             }
             else
             {
-                GameObject landParticlesObject = (GameObject)Instantiate(landParticlesSmall, pos, Quaternion.Euler(-90, 0, 0));
+                GameObject landParticlesObject = Instantiate(landParticlesSmall, pos, Quaternion.Euler(-90, 0, 0));
 				landParticlesObject.transform.parent = Game.transientLevelContainer.transform;
 			}
 		}
