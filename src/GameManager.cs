@@ -284,7 +284,7 @@ public class GameManager : MonoBehaviour {
 			AudioManager.stopLooping2DSound(AudioManager.sounds2D.noGravity);
 			if (Game.isEndless()) {
 				updateEndlessScore();
-				if (Accounts.current.levels[199].timesDied >= 66) {
+				if (Accounts.current.levels[LevelMetadata.ENDLESS_MODE_LEVEL].timesDied >= 66) {
 					RallerixSteam.saveAchievement("Endless66");
 				}
 			}
@@ -814,15 +814,15 @@ public class GameManager : MonoBehaviour {
 					}
 
 					Sensor sensor = other.GetComponent<Sensor>();
-					if (sensor != null && sensor.target == 0 && pair.type == 1) {
+					if (sensor != null && sensor.target == 0 && pair.type == CollisionRule.TYPE_ENTER) {
 						sensor.activate();
 					}
 
 					SensorMessage sensorMessage = other.GetComponent<SensorMessage>();
 					if (sensorMessage != null) {
-						if (pair.type == 1) {
+						if (pair.type == CollisionRule.TYPE_ENTER) {
 							Hud.sensorMessage = sensorMessage.messageId;
-						} else if (pair.type == 2) {
+						} else if (pair.type == CollisionRule.TYPE_EXIT) {
 							Hud.sensorMessage = -1;
 						}
 					}
@@ -1285,7 +1285,7 @@ public class GameManager : MonoBehaviour {
 	}
 
 	private void speedUpPlayer(GameObject speedUp) {
-		characterReference.GetComponent<FPSInputController>().speedUpSeconds = 1.5f;
+		characterReference.GetComponent<FPSInputController>().speedUpSeconds = FPSInputController.ENDLESS_SPEEDUP_DURATION;
 		speedUp.SetActive(false);
 		AudioManager.play2DSound(AudioManager.sounds2D.powerup, false);
 	}
