@@ -133,7 +133,7 @@ public class GameManager : MonoBehaviour {
 			RaycastHit hitInfo;
 			// A collider within 1 unit takes priority over one the player is only looking at, up
 			// to 25 units away.
-			bool ray = Physics.Raycast(characterReference.transform.position, characterReference.transform.forward, out hitInfo, 25.0f, 1 << LayerMask.NameToLayer("LevelInfo"));
+			bool rayHit = Physics.Raycast(characterReference.transform.position, characterReference.transform.forward, out hitInfo, 25.0f, 1 << LayerMask.NameToLayer("LevelInfo"));
 			Collider[] hitColliders = Physics.OverlapSphere(characterReference.transform.position, 1.0f, 1 << LayerMask.NameToLayer("LevelInfo"));
 			showInfoForLevel = -1;
 			if (hitColliders.Length > 0) {
@@ -141,7 +141,7 @@ public class GameManager : MonoBehaviour {
 				if (info != null) {
 					showInfoForLevel = info.levelIndex;
 				}
-			} else if (ray) {
+			} else if (rayHit) {
 				LevelInfo info = hitInfo.collider.gameObject.GetComponent<LevelInfo>();
 				if (info != null) {
 					showInfoForLevel = info.levelIndex;
@@ -196,8 +196,7 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public bool pickedUpPowerup(PowerupType powerup) {
-		bool yes = true;
-		return pickedUpPowerups[(int)powerup] == yes;
+		return pickedUpPowerups[(int)powerup];
 	}
 
 	public void changeStateNextFrame(GameplayState newState, bool force = false) {
@@ -305,13 +304,13 @@ public class GameManager : MonoBehaviour {
 
 	public void updateEndlessScore() {
 		// The distance along z, truncated, is the endless score. Example: z = 666.9 gives 666.
-		int time = (int)characterReference.transform.position.z;
+		int distance = (int)characterReference.transform.position.z;
 
-		if (time >= 666) {
+		if (distance >= 666) {
 			RallerixSteam.saveAchievement("Run666m");
 		}
 
-		LeaderboardsBackend.submitScore(LeaderboardType.BEST_SPECIAL, "endless", Accounts.current.name, time, this);
+		LeaderboardsBackend.submitScore(LeaderboardType.BEST_SPECIAL, "endless", Accounts.current.name, distance, this);
 	}
 
 	void FixedUpdate() {
@@ -565,8 +564,8 @@ public class GameManager : MonoBehaviour {
 			// Milliseconds, truncated. Example: 12.3456 s gives 12345.
 			int score = (int)(finishTime * 1000.0f);
 			// Rounded to one decimal place. Every time that rounds to 6.6 earns the achievement.
-			float finishTimeHundreths = (float)Math.Round(finishTime, 1);
-			if (finishTimeHundreths == 6.6f) {
+			float finishTimeTenths = (float)Math.Round(finishTime, 1);
+			if (finishTimeTenths == 6.6f) {
 				RallerixSteam.saveAchievement("DevilsTime");
 			}
 			
@@ -1268,7 +1267,7 @@ public class GameManager : MonoBehaviour {
 				    } else if (projectileCollisionRule.isProjectilePlatform) {
 				        const string platformPath = "Props/SpawningPlatformPowerupPrefab";
 				        GameObject platformPrefab = (GameObject)Resources.Load(platformPath, typeof(GameObject));
-				        GameObject platform = (GameObject)Instantiate(platformPrefab);
+				        GameObject platform = Instantiate(platformPrefab);
 				        platform.transform.parent = Game.transientLevelContainer.transform;
 				        Vector3 projectilePosition = projectileObject.transform.position;
 				        // The platform is placed 0.5 units below the spot where the projectile
