@@ -158,7 +158,7 @@ public class Game : MonoBehaviour {
             effects = null;
         }
         if (effectsPrefab) {
-            effects = (GameObject)Instantiate(effectsPrefab);
+            effects = Instantiate(effectsPrefab);
             if (effects)
                 effects.transform.SetParent(environmentContainer.transform, false);
         }
@@ -206,7 +206,7 @@ public class Game : MonoBehaviour {
 
         // add new level
         LevelMetadata.Record lvl = LevelMetadata.levels[levelIndex];
-        level = (GameObject)Instantiate(levelPrefab, lvl.position, Quaternion.identity);
+        level = Instantiate(levelPrefab, lvl.position, Quaternion.identity);
 
         LevelObjectId[] ids = level.GetComponentsInChildren<LevelObjectId>();
         foreach (LevelObjectId id in ids)
@@ -240,7 +240,7 @@ public class Game : MonoBehaviour {
             {
                 // add new environment
                 GameObject environmentPrefab = Resources.Load<GameObject>("Environment/" + suggestedEnv);
-                GameObject environment = (GameObject)Instantiate(environmentPrefab);
+                GameObject environment = Instantiate(environmentPrefab);
                 Material skybox = Resources.Load<Material>("Environment/Materials/Skybox" + suggestedEnv);
                 RenderSettings.skybox = skybox;
 
@@ -301,7 +301,7 @@ public class Game : MonoBehaviour {
             if (!levelChangeOptimized)
             {
                 GameObject characterPrefab = (GameObject)Resources.Load("Character/Character");
-                character = (GameObject)Instantiate(characterPrefab);
+                character = Instantiate(characterPrefab);
 
                 LevelTransition.startIntro();
             }
@@ -318,7 +318,7 @@ public class Game : MonoBehaviour {
                 Destroy(controller.environmentEffect);
             GameObject environmentEffect = (GameObject)Resources.Load("Environment/Character" + suggestedEnv);
             if (environmentEffect) {
-                controller.environmentEffect = (GameObject)Instantiate(environmentEffect);
+                controller.environmentEffect = Instantiate(environmentEffect);
                 controller.environmentEffect.transform.parent = character.transform;
             }
         }
@@ -333,7 +333,7 @@ public class Game : MonoBehaviour {
         procGenSeed = seed;
 
         // these logically assert that we're in hell's game
-        currentLevel = 199;
+        currentLevel = LevelMetadata.ENDLESS_MODE_LEVEL;
         changeLevelSignal = -1;
 
         // Remove previous levels
@@ -373,12 +373,12 @@ public class Game : MonoBehaviour {
 
         // add new environment
         GameObject environmentPrefab = Resources.Load<GameObject>("Environment/" + enviName);
-        GameObject environment = (GameObject)Instantiate(environmentPrefab);
+        GameObject environment = Instantiate(environmentPrefab);
         Material skybox = Resources.Load<Material>("Environment/Materials/Skybox" + enviName);
         RenderSettings.skybox = skybox;
 
         GameObject effectPrefab = Resources.Load<GameObject>("Environment/Effects" + enviName);
-        GameObject effect = (effectPrefab ? (GameObject)Instantiate(effectPrefab) : null);
+        GameObject effect = (effectPrefab ? Instantiate(effectPrefab) : null);
 
         environmentContainer = new GameObject();
         environmentContainer.name = "EnvironmentContainer";
@@ -389,7 +389,7 @@ public class Game : MonoBehaviour {
 
         // create character
         GameObject characterPrefab = (GameObject)Resources.Load("Character/Character");
-        character = (GameObject)Instantiate(characterPrefab);
+        character = Instantiate(characterPrefab);
         LevelTransition.startIntro();
 
         FPSInputController controller = character.GetComponent<FPSInputController>();
@@ -397,12 +397,12 @@ public class Game : MonoBehaviour {
             Destroy(controller.environmentEffect);
         GameObject environmentEffect = (GameObject)Resources.Load("Environment/Character" + enviName);
         if (environmentEffect) {
-            controller.environmentEffect = (GameObject)Instantiate(environmentEffect);
+            controller.environmentEffect = Instantiate(environmentEffect);
             controller.environmentEffect.transform.parent = character.transform;
         }
 
         // hook up the character
-        OneLiners.levelChanged(199, character.GetComponent<GameManager>());
+        OneLiners.levelChanged(LevelMetadata.ENDLESS_MODE_LEVEL, character.GetComponent<GameManager>());
     }
 
     public static void startLevel(int levelIndex) {
