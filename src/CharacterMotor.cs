@@ -105,8 +105,7 @@ public class CharacterMotor : MonoBehaviour {
 				controller.Move(moveDistance);
 			}
 			
-			Quaternion mmm = movingPlatform.activePlatform.transform.rotation * movingPlatform.activeLocalRotation;
-			Quaternion newGlobalRotation = mmm * Quaternion.Inverse(movingPlatform.activeGlobalRotation);
+			Quaternion newGlobalRotation = movingPlatform.activePlatform.transform.rotation * movingPlatform.activeLocalRotation * Quaternion.Inverse(movingPlatform.activeGlobalRotation);
 			// Only yaw is transferred. eulerAngles.y lies in [0,360), so 350 rotates by the same
 			// amount as -10.
 			float rotationDiff = newGlobalRotation.eulerAngles.y;
@@ -293,7 +292,7 @@ public class CharacterMotor : MonoBehaviour {
 			QueryTriggerInteraction.Ignore);
 		if (wouldbeSquished)
 		{
-			if (Game.currentLevel == 24 || Game.currentLevel == 32 || Game.currentLevel == 199)
+			if (Game.currentLevel == 24 || Game.currentLevel == 32 || Game.currentLevel == LevelMetadata.ENDLESS_MODE_LEVEL)
 			{
 				Debug.Log ("HACK(Bratenex): Squish was specificly disabled on this level!");
 			}
