@@ -54,7 +54,7 @@ public class Dart : MonoBehaviour
         // outlive the dart.
         if (this.trailParticlesPrefab && !initialTrailParticleSpawned)
         {
-            this.trailParticles = (GameObject)GameObject.Instantiate(trailParticlesPrefab, this.transform.position, Quaternion.identity);
+            this.trailParticles = GameObject.Instantiate(trailParticlesPrefab, this.transform.position, Quaternion.identity);
             trailParticles.transform.parent = Game.transientLevelContainer.transform;
             initialTrailParticleSpawned = true;
         }
@@ -83,7 +83,7 @@ public class Dart : MonoBehaviour
 
         if (this.explosion && location != null)
         {
-            GameObject go = (GameObject)GameObject.Instantiate(explosion, (Vector3)location, Quaternion.identity);
+            GameObject go = GameObject.Instantiate(explosion, (Vector3)location, Quaternion.identity);
             go.transform.parent = Game.transientLevelContainer.transform;
             DelayedDestroy d = go.AddComponent<DelayedDestroy>();
             d.lifetime = 1.5f;

@@ -36,8 +36,8 @@ public class DartGun : MonoBehaviour
 	{
         // Finds the player by the name of its spawned clone, so Start throws if no such object
         // exists yet.
-        var characters = GameObject.Find("Character(Clone)");
-        this.gameManager = characters.GetComponent<GameManager>();
+        var character = GameObject.Find("Character(Clone)");
+        this.gameManager = character.GetComponent<GameManager>();
 
         RestartLevelCallback();
 
@@ -66,9 +66,9 @@ public class DartGun : MonoBehaviour
                 // Spawned 0.7 units ahead so the dart starts clear of the gun.
                 Vector3 pos = this.transform.position + this.transform.forward * 0.7f;
 
-                GameObject obj = (GameObject)GameObject.Instantiate(dartObject, pos, Quaternion.identity);
-                obj.transform.parent = Game.transientLevelContainer.transform;
-                Dart dart = obj.GetComponent<Dart>();
+                GameObject dartInstance = GameObject.Instantiate(dartObject, pos, Quaternion.identity);
+                dartInstance.transform.parent = Game.transientLevelContainer.transform;
+                Dart dart = dartInstance.GetComponent<Dart>();
                 float scale = 15.0f;
                 // Dart moves twice this per second, so the dart speed is 30 units per second.
                 dart.velocity = this.transform.forward * scale;

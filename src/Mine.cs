@@ -45,7 +45,7 @@ public class Mine : MonoBehaviour {
 				// grand finale
 				AudioManager.play3DSoundAtPosition(AudioManager.sounds3D.mineExplosion,gameObject.transform.position, 30.0f);
 				if (explosion){
-					GameObject boom = (GameObject) Instantiate(explosion, transform.TransformPoint(GetComponent<SphereCollider>().center), Quaternion.identity);
+					GameObject boom = Instantiate(explosion, transform.TransformPoint(GetComponent<SphereCollider>().center), Quaternion.identity);
 					boom.transform.parent = Game.transientLevelContainer.transform;
 					DelayedDestroy destroyer = boom.AddComponent<DelayedDestroy>();
 					destroyer.lifetime = 1.5f;

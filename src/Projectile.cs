@@ -82,8 +82,8 @@ public class Projectile : MonoBehaviour
         // split point, so particles do not streak across the gap.
         if(split && trailParticles != null && initialTrailParticleSpawned)
         {
-            ParticleSystem.EmissionModule dummy = trailParticles.GetComponent<ParticleSystem>().emission;
-            dummy.enabled = false;
+            ParticleSystem.EmissionModule emission = trailParticles.GetComponent<ParticleSystem>().emission;
+            emission.enabled = false;
             trailParticles = Instantiate(trailParticlesPrefab, position, Quaternion.identity);
             trailParticles.transform.parent = Game.transientLevelContainer.transform;
         }
@@ -202,7 +202,7 @@ public class Projectile : MonoBehaviour
         bool zero = hit.point == Vector3.zero && hit.distance == 0;
         if (!zero)
         {
-            CollisionRule.reportCollision(DEBUG_ORIGIN, gameObject, hit.collider.gameObject, hit.point, hit.normal, essential, 0);
+            CollisionRule.reportCollision(DEBUG_ORIGIN, gameObject, hit.collider.gameObject, hit.point, hit.normal, essential, CollisionRule.TYPE_COLLISION);
         }
     }
 
@@ -227,7 +227,7 @@ public class Projectile : MonoBehaviour
 
 	public static Projectile shoot(GameObject owner, GameObject projectilePrefab, Vector3 projectileOrigin, Vector3 playerPosition, Vector3 velocity)
 	{
-		GameObject projectileObject = (GameObject) Instantiate( projectilePrefab, projectileOrigin, Quaternion.identity);
+		GameObject projectileObject = Instantiate( projectilePrefab, projectileOrigin, Quaternion.identity);
         projectileObject.transform.parent = Game.transientLevelContainer.transform;
 		Projectile projectile = projectileObject.GetComponent<Projectile>();
 		projectile.owner = owner;
@@ -279,7 +279,7 @@ public class Projectile : MonoBehaviour
         
         if (explosion && location != null)
         {
-            GameObject ex      = (GameObject)(Instantiate(explosion, (Vector3)(location), Quaternion.identity));
+            GameObject ex      = Instantiate(explosion, (Vector3)(location), Quaternion.identity);
             ex.transform.parent = Game.transientLevelContainer.transform;
             DelayedDestroy dd  = ex.AddComponent<DelayedDestroy>();
             dd.lifetime        = 1.5f;
@@ -295,8 +295,8 @@ public class Projectile : MonoBehaviour
         // finish fading.
         if(trailParticles)
         {
-            ParticleSystem.EmissionModule dummy = trailParticles.GetComponent<ParticleSystem>().emission;
-            dummy.enabled = false;
+            ParticleSystem.EmissionModule emission = trailParticles.GetComponent<ParticleSystem>().emission;
+            emission.enabled = false;
         }
         Destroy(gameObject);
     }
