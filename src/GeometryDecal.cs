@@ -219,7 +219,7 @@ public partial class GeometryDecal : MonoBehaviour {
                     for(int k = 0; k < croppedIndex; k++){
                         avg += cropped[k];
                     }
-                    avg /= (float)croppedIndex;
+                    avg /= croppedIndex;
 
                     for(int k = 0; k < croppedIndex; k++){
                         // The polygon is the overlap of a triangle and a square, so it is convex,
@@ -278,14 +278,14 @@ public partial class GeometryDecal : MonoBehaviour {
         Array.Copy(decalUvs, finalUvs, triangleCount);
         int[] finalTriangles = new int[triangleCount];
         Array.Copy(decalTriangles, finalTriangles, triangleCount);
-        Mesh mesh2 = decalContainer.GetComponent<MeshFilter>().mesh; // Use .mesh so the runtime instance may be used
+        Mesh decalMesh = decalContainer.GetComponent<MeshFilter>().mesh; // Use .mesh so the runtime instance may be used
         // Cleared first so assigning fewer vertices cannot leave old triangle indices out of
         // range.
-        mesh2.Clear();
-        mesh2.vertices = finalVertices;
-        mesh2.uv = finalUvs;
-        mesh2.triangles = finalTriangles;
-        mesh2.RecalculateNormals();
+        decalMesh.Clear();
+        decalMesh.vertices = finalVertices;
+        decalMesh.uv = finalUvs;
+        decalMesh.triangles = finalTriangles;
+        decalMesh.RecalculateNormals();
     }
  
     void Update(){
