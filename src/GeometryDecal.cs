@@ -82,7 +82,7 @@ public partial class GeometryDecal : MonoBehaviour {
     static void constructDecal(GameObject decalContainer, GameObject[] objects){
         Bounds bounds = new Bounds(Vector3.zero, Vector3.one); // Sets the boundaries of the decal box
 
-        int triangleCount = 0;
+        int vertexCount = 0;
  
         // Only x and z of these corners enter the XZ tests; y is resampled from the triangle's
         // plane.
@@ -128,24 +128,24 @@ public partial class GeometryDecal : MonoBehaviour {
                 
 
                 if(bounds.Contains(triangleVertices[0]) && bounds.Contains(triangleVertices[1]) && bounds.Contains(triangleVertices[2])){ // Triangle completely inside the space
-                    decalVertices[triangleCount] = triangleVertices[0] + normals[0] * 0f;
-                    decalVertices[triangleCount+1] = triangleVertices[1] + normals[1] * 0f;
-                    decalVertices[triangleCount+2] = triangleVertices[2] + normals[2] * 0f;
+                    decalVertices[vertexCount] = triangleVertices[0] + normals[0] * 0f;
+                    decalVertices[vertexCount+1] = triangleVertices[1] + normals[1] * 0f;
+                    decalVertices[vertexCount+2] = triangleVertices[2] + normals[2] * 0f;
 
                     // Example: local x -0.5 gives u = 0 and x 0.5 gives u = 1.
-                    decalUvs[triangleCount].x = triangleVertices[0].x + 0.5f;
-                    decalUvs[triangleCount].y = triangleVertices[0].z + 0.5f;
-                    decalUvs[triangleCount+1].x = triangleVertices[1].x + 0.5f;
-                    decalUvs[triangleCount+1].y = triangleVertices[1].z + 0.5f;
-                    decalUvs[triangleCount+2].x = triangleVertices[2].x + 0.5f;
-                    decalUvs[triangleCount+2].y = triangleVertices[2].z + 0.5f;
+                    decalUvs[vertexCount].x = triangleVertices[0].x + 0.5f;
+                    decalUvs[vertexCount].y = triangleVertices[0].z + 0.5f;
+                    decalUvs[vertexCount+1].x = triangleVertices[1].x + 0.5f;
+                    decalUvs[vertexCount+1].y = triangleVertices[1].z + 0.5f;
+                    decalUvs[vertexCount+2].x = triangleVertices[2].x + 0.5f;
+                    decalUvs[vertexCount+2].y = triangleVertices[2].z + 0.5f;
 
                     
-                    decalTriangles[triangleCount] = triangleCount;
-                    decalTriangles[triangleCount+1] = triangleCount+1;
-                    decalTriangles[triangleCount+2] = triangleCount+2;
+                    decalTriangles[vertexCount] = vertexCount;
+                    decalTriangles[vertexCount+1] = vertexCount+1;
+                    decalTriangles[vertexCount+2] = vertexCount+2;
 
-                    triangleCount += 3;
+                    vertexCount += 3;
                 }else{ // Some vertices are (possibly) outside, we need to crop the shape
                     // Triangles reaching past the top or bottom face are dropped whole, not
                     // clipped in Y.
@@ -247,22 +247,22 @@ public partial class GeometryDecal : MonoBehaviour {
                         // Fan around the last point: n points give n - 2 triangles, so 5 points
                         // give 3.
                         for(int k = 0; k < croppedIndex-2; k++){
-                            decalVertices[triangleCount] = cropped[k] + plane.normal * 0f;
-                            decalVertices[triangleCount+1] = cropped[k+1] + plane.normal * 0f;
-                            decalVertices[triangleCount+2] = cropped[croppedIndex-1] + plane.normal * 0f;
+                            decalVertices[vertexCount] = cropped[k] + plane.normal * 0f;
+                            decalVertices[vertexCount+1] = cropped[k+1] + plane.normal * 0f;
+                            decalVertices[vertexCount+2] = cropped[croppedIndex-1] + plane.normal * 0f;
 
-                            decalUvs[triangleCount].x = decalVertices[triangleCount].x + 0.5f;
-                            decalUvs[triangleCount].y = decalVertices[triangleCount].z + 0.5f;
-                            decalUvs[triangleCount+1].x = decalVertices[triangleCount+1].x + 0.5f;
-                            decalUvs[triangleCount+1].y = decalVertices[triangleCount+1].z + 0.5f;
-                            decalUvs[triangleCount+2].x = decalVertices[triangleCount+2].x + 0.5f;
-                            decalUvs[triangleCount+2].y = decalVertices[triangleCount+2].z + 0.5f;
+                            decalUvs[vertexCount].x = decalVertices[vertexCount].x + 0.5f;
+                            decalUvs[vertexCount].y = decalVertices[vertexCount].z + 0.5f;
+                            decalUvs[vertexCount+1].x = decalVertices[vertexCount+1].x + 0.5f;
+                            decalUvs[vertexCount+1].y = decalVertices[vertexCount+1].z + 0.5f;
+                            decalUvs[vertexCount+2].x = decalVertices[vertexCount+2].x + 0.5f;
+                            decalUvs[vertexCount+2].y = decalVertices[vertexCount+2].z + 0.5f;
 
-                            decalTriangles[triangleCount] = triangleCount;
-                            decalTriangles[triangleCount+1] = triangleCount+1;
-                            decalTriangles[triangleCount+2] = triangleCount+2;
+                            decalTriangles[vertexCount] = vertexCount;
+                            decalTriangles[vertexCount+1] = vertexCount+1;
+                            decalTriangles[vertexCount+2] = vertexCount+2;
 
-                            triangleCount += 3;
+                            vertexCount += 3;
                         }
                     }
                 }
@@ -272,12 +272,12 @@ public partial class GeometryDecal : MonoBehaviour {
         }
 
         // Only the used prefix is copied, because Mesh takes whole arrays.
-        Vector3[] finalVertices = new Vector3[triangleCount];
-        Array.Copy(decalVertices, finalVertices, triangleCount);
-        Vector2[] finalUvs = new Vector2[triangleCount];
-        Array.Copy(decalUvs, finalUvs, triangleCount);
-        int[] finalTriangles = new int[triangleCount];
-        Array.Copy(decalTriangles, finalTriangles, triangleCount);
+        Vector3[] finalVertices = new Vector3[vertexCount];
+        Array.Copy(decalVertices, finalVertices, vertexCount);
+        Vector2[] finalUvs = new Vector2[vertexCount];
+        Array.Copy(decalUvs, finalUvs, vertexCount);
+        int[] finalTriangles = new int[vertexCount];
+        Array.Copy(decalTriangles, finalTriangles, vertexCount);
         Mesh decalMesh = decalContainer.GetComponent<MeshFilter>().mesh; // Use .mesh so the runtime instance may be used
         // Cleared first so assigning fewer vertices cannot leave old triangle indices out of
         // range.
