@@ -62,10 +62,8 @@ public class BloodSplatter : MonoBehaviour
 		// Look for objects in raycast direction to spawn decal on
 		int decalNumber = UnityEngine.Random.Range(1,5);
 		Material bloodMaterial = Instantiate(Resources.Load<Material>("Decals/BloodSplatter"+decalNumber));
-		Ray ray;
-		ray = new Ray(position, closestPoint - position);
+		Ray ray = new Ray(position, closestPoint - position);
 		RaycastHit hit;
-		hit = new RaycastHit();
 		// If nothing qualified, the ray aims at the far default point and may hit nothing, leaving
 		// no decal.
 		if (Physics.Raycast(ray, out hit)) {

@@ -144,7 +144,7 @@ public class HandEffects : MonoBehaviour
 
 			// Re-parented whenever the Animation object under the hand changes; the hand must have
 			// one in its children.
-			Transform handTransform = ((Animation)hand.GetComponentInChildren(typeof(Animation))).gameObject.transform;
+			Transform handTransform = hand.GetComponentInChildren<Animation>().gameObject.transform;
 			if (circles[i].gameObject.transform.parent != handTransform)
 			{
 				circles[i].gameObject.transform.parent = handTransform;

@@ -15,7 +15,6 @@ public class RemoveIfNotEmittingAndEmpty : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		ParticleSystem.EmissionModule emission = system.emission;
-		int n = system.particleCount;
-		if (n < 1 && emission.enabled == false) Destroy(gameObject);
+		if (system.particleCount < 1 && emission.enabled == false) Destroy(gameObject);
 	}
 }
