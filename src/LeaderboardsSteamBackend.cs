@@ -20,12 +20,12 @@ public class LeaderboardsSteamBackend : LeaderboardsBackend
 
 	public static void update()
 	{
-		int num = 0;
+		int index = 0;
 		// Index-based loop so that RemoveAt does not skip the next element; the index only
 		// advances when nothing is removed.
-		while (num < uploadRequests.Count)
+		while (index < uploadRequests.Count)
 		{
-			SteamUploadRequest steamUploadRequest = uploadRequests[num];
+			SteamUploadRequest steamUploadRequest = uploadRequests[index];
 			if (steamUploadRequest.finished)
 			{
 				// The handle is only set on a successful upload, so a failed one is dropped
@@ -34,24 +34,24 @@ public class LeaderboardsSteamBackend : LeaderboardsBackend
 				{
 					// After an upload, all three rankings are fetched again with the known handle,
 					// which saves a second lookup.
-					downloadRequests.Add(new SteamDownloadRequest(steamUploadRequest.leaderboardId, steamUploadRequest.leaderboardPrefix, 0, steamUploadRequest.leaderboard));
-					downloadRequests.Add(new SteamDownloadRequest(steamUploadRequest.leaderboardId, steamUploadRequest.leaderboardPrefix, 1, steamUploadRequest.leaderboard));
-					downloadRequests.Add(new SteamDownloadRequest(steamUploadRequest.leaderboardId, steamUploadRequest.leaderboardPrefix, 2, steamUploadRequest.leaderboard));
+					downloadRequests.Add(new SteamDownloadRequest(steamUploadRequest.leaderboardId, steamUploadRequest.leaderboardPrefix, LEADERBOARDS_TYPE_GLOBAL, steamUploadRequest.leaderboard));
+					downloadRequests.Add(new SteamDownloadRequest(steamUploadRequest.leaderboardId, steamUploadRequest.leaderboardPrefix, LEADERBOARDS_TYPE_GLOBAL_AROUND, steamUploadRequest.leaderboard));
+					downloadRequests.Add(new SteamDownloadRequest(steamUploadRequest.leaderboardId, steamUploadRequest.leaderboardPrefix, LEADERBOARDS_TYPE_FRIENDS, steamUploadRequest.leaderboard));
 				}
-				uploadRequests.RemoveAt(num);
+				uploadRequests.RemoveAt(index);
 			}
 			else
 			{
-				num++;
+				index++;
 			}
 		}
-		num = 0;
-		while (num < downloadRequests.Count)
+		index = 0;
+		while (index < downloadRequests.Count)
 		{
-			SteamDownloadRequest steamDownloadRequest = downloadRequests[num];
+			SteamDownloadRequest steamDownloadRequest = downloadRequests[index];
 			if (steamDownloadRequest.finished)
 			{
-				bool flag = true;
+				bool allNamesKnown = true;
 				LeaderboardCollection leaderboardCollection = leaderboardFromPrefix(steamDownloadRequest.leaderboardId, steamDownloadRequest.leaderboardPrefix);
 				Leaderboard leaderboard = leaderboardCollection.leaderboards[steamDownloadRequest.type];
 				// Overwrites the cached slots in place; entries past scoreCount keep old data but
@@ -66,25 +66,25 @@ public class LeaderboardsSteamBackend : LeaderboardsBackend
 					// RequestUserInformation returns true while the persona name is still being
 					// fetched. The request then stays queued, and its names are copied again on
 					// later frames until every name is available.
-					bool flag2 = !SteamFriends.RequestUserInformation(steamScore.id, true);
-					if (!flag2)
+					bool nameKnown = !SteamFriends.RequestUserInformation(steamScore.id, true);
+					if (!nameKnown)
 					{
-						flag = false;
+						allNamesKnown = false;
 					}
 				}
 				leaderboard.count = steamDownloadRequest.scoreCount;
-				if (flag)
+				if (allNamesKnown)
 				{
-					downloadRequests.RemoveAt(num);
+					downloadRequests.RemoveAt(index);
 				}
 				else
 				{
-					num++;
+					index++;
 				}
 			}
 			else
 			{
-				num++;
+				index++;
 			}
 		}
 	}
@@ -97,9 +97,9 @@ public class LeaderboardsSteamBackend : LeaderboardsBackend
 
 	public static void downloadScore(int leaderboardId, string leaderboardPrefix)
 	{
-		downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, 0));
-		downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, 1));
-		downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, 2));
+		downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, LEADERBOARDS_TYPE_GLOBAL));
+		downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, LEADERBOARDS_TYPE_GLOBAL_AROUND));
+		downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, LEADERBOARDS_TYPE_FRIENDS));
 	}
 
 	public static void uploadScore(int leaderboardId, string leaderboardPrefix, int scoreMilliseconds, byte[] data)
