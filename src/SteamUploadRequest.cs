@@ -57,21 +57,21 @@ public class SteamUploadRequest
 	private static int[] convertBytesToSteamFormat(byte[] data, byte[] encoding)
 	{
 		// Rounds up to whole 4-byte ints, e.g. 10 bytes become 12 bytes, zero-padded, then 3 ints.
-		int num = (int)Mathf.Ceil((float)data.Length / 4f) * 4;
-		byte[] array = new byte[num];
+		int paddedLength = (int)Mathf.Ceil(data.Length / 4f) * 4;
+		byte[] encodedBytes = new byte[paddedLength];
 		for (int i = 0; i < data.Length; i++)
 		{
 			// Each byte is XORed with the static key and with the bytes of the uploader's Steam
 			// ID, both repeating.
-			array[i] = (byte)(data[i] ^ secret[i % secret.Length] ^ encoding[i % encoding.Length]);
+			encodedBytes[i] = (byte)(data[i] ^ secret[i % secret.Length] ^ encoding[i % encoding.Length]);
 		}
-		int[] array2 = new int[num / 4];
-		for (int j = 0; j < array2.Length; j++)
+		int[] details = new int[paddedLength / 4];
+		for (int j = 0; j < details.Length; j++)
 		{
 			// BitConverter uses the machine's byte order, so the ints depend on that order.
-			array2[j] = BitConverter.ToInt32(array, j * 4);
+			details[j] = BitConverter.ToInt32(encodedBytes, j * 4);
 		}
-		return array2;
+		return details;
 	}
 
 	private void leaderboardFoundOrCreated(LeaderboardFindResult_t callback, bool failure)
@@ -85,14 +85,14 @@ public class SteamUploadRequest
 		{
 			SteamLeaderboard_t hSteamLeaderboard = callback.m_hSteamLeaderboard;
 			ELeaderboardUploadScoreMethod eLeaderboardUploadScoreMethod = ELeaderboardUploadScoreMethod.k_ELeaderboardUploadScoreMethodKeepBest;
-			int[] array = null;
+			int[] entryData = null;
 			int entryDataSize = 0;
 			if (data != null)
 			{
-				array = convertBytesToSteamFormat(data, BitConverter.GetBytes(SteamUser.GetSteamID().m_SteamID));
-				entryDataSize = array.Length;
+				entryData = convertBytesToSteamFormat(data, BitConverter.GetBytes(SteamUser.GetSteamID().m_SteamID));
+				entryDataSize = entryData.Length;
 			}
-			SteamAPICall_t hAPICall = SteamUserStats.UploadLeaderboardScore(hSteamLeaderboard, eLeaderboardUploadScoreMethod, scoreToUpload, array, entryDataSize);
+			SteamAPICall_t hAPICall = SteamUserStats.UploadLeaderboardScore(hSteamLeaderboard, eLeaderboardUploadScoreMethod, scoreToUpload, entryData, entryDataSize);
 			leaderboardScoresResult = CallResult<LeaderboardScoreUploaded_t>.Create(leaderboardScoreUploaded);
 			leaderboardScoresResult.Set(hAPICall);
 		}
