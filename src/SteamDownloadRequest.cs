@@ -23,7 +23,7 @@ public class SteamDownloadRequest
 	/// <summary>
 	/// Shared by all requests; the entry details are read into it but never used afterwards.
 	/// </summary>
-	private static int[] detailsContainer = new int[1000];
+	private static int[] detailsContainer = new int[DETAILS_MAX];
 
 	private CallResult<LeaderboardFindResult_t> leaderboardFindResult;
 
@@ -58,7 +58,7 @@ public class SteamDownloadRequest
 		this.leaderboardId = leaderboardId;
 		this.leaderboardPrefix = leaderboardPrefix;
 		this.type = type;
-		downloadedScores = new SteamScore[15];
+		downloadedScores = new SteamScore[Leaderboard.MAX_SCORES];
 		scoreCount = 0;
 		finished = false;
 	}
@@ -76,31 +76,30 @@ public class SteamDownloadRequest
 			finished = true;
 			return;
 		}
-		SteamLeaderboard_t hSteamLeaderboard = callback.m_hSteamLeaderboard;
-		downloadLeaderboardEntries(hSteamLeaderboard);
+		downloadLeaderboardEntries(callback.m_hSteamLeaderboard);
 	}
 
 	private void downloadLeaderboardEntries(SteamLeaderboard_t leaderboard)
 	{
 		ELeaderboardDataRequest eLeaderboardDataRequest = ELeaderboardDataRequest.k_ELeaderboardDataRequestGlobal;
 		// Global ranking: ranks 1 to 15.
-		int num = 1;
-		int num2 = 15;
-		if (type == 1)
+		int rangeStart = 1;
+		int rangeEnd = Leaderboard.MAX_SCORES;
+		if (type == LeaderboardsBackend.LEADERBOARDS_TYPE_GLOBAL_AROUND)
 		{
 			// Around the player: 3 entries above through the player's own row, which is at most 4
 			// rows.
-			num = -3;
-			num2 = 0;
+			rangeStart = -3;
+			rangeEnd = 0;
 			eLeaderboardDataRequest = ELeaderboardDataRequest.k_ELeaderboardDataRequestGlobalAroundUser;
 		}
-		else if (type == 2)
+		else if (type == LeaderboardsBackend.LEADERBOARDS_TYPE_FRIENDS)
 		{
 			// The range arguments are ignored for friends, and all friends' entries come back,
 			// later capped at 15.
 			eLeaderboardDataRequest = ELeaderboardDataRequest.k_ELeaderboardDataRequestFriends;
 		}
-		SteamAPICall_t hAPICall = SteamUserStats.DownloadLeaderboardEntries(leaderboard, eLeaderboardDataRequest, num, num2);
+		SteamAPICall_t hAPICall = SteamUserStats.DownloadLeaderboardEntries(leaderboard, eLeaderboardDataRequest, rangeStart, rangeEnd);
 		leaderboardScoresResult = CallResult<LeaderboardScoresDownloaded_t>.Create(leaderboardScoresDownloaded);
 		leaderboardScoresResult.Set(hAPICall);
 	}
@@ -115,11 +114,11 @@ public class SteamDownloadRequest
 		else
 		{
 			// Capped because downloadedScores and Leaderboard.scores both hold 15 slots.
-			scoreCount = Mathf.Min(callback.m_cEntryCount, 15);
+			scoreCount = Mathf.Min(callback.m_cEntryCount, Leaderboard.MAX_SCORES);
 			SteamLeaderboardEntries_t hSteamLeaderboardEntries = callback.m_hSteamLeaderboardEntries;
 			for (int i = 0; i < scoreCount; i++)
 			{
-				SteamUserStats.GetDownloadedLeaderboardEntry(hSteamLeaderboardEntries, i, out var pLeaderboardEntry, detailsContainer, 1000);
+				SteamUserStats.GetDownloadedLeaderboardEntry(hSteamLeaderboardEntries, i, out var pLeaderboardEntry, detailsContainer, DETAILS_MAX);
 				downloadedScores[i] = default(SteamScore);
 				downloadedScores[i].id = pLeaderboardEntry.m_steamIDUser;
 				downloadedScores[i].time = pLeaderboardEntry.m_nScore;
