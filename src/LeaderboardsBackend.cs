@@ -84,7 +84,7 @@ public class LeaderboardsBackend
 			}
 		}
 		int count = leaderboard.count;
-		if (count < 15)
+		if (count < Leaderboard.MAX_SCORES)
 		{
 			leaderboard.scores[count].name = name;
 			leaderboard.scores[count].time = scoreMilliseconds;
@@ -105,11 +105,11 @@ public class LeaderboardsBackend
 	/// </summary>
 	private static void sortNewScore(Leaderboard leaderboard, int index)
 	{
-		for (int num = index; num > 0 && leaderboard.scores[num - 1].time > leaderboard.scores[num].time; num--)
+		for (int i = index; i > 0 && leaderboard.scores[i - 1].time > leaderboard.scores[i].time; i--)
 		{
-			Score score = leaderboard.scores[num];
-			leaderboard.scores[num] = leaderboard.scores[num - 1];
-			leaderboard.scores[num - 1] = score;
+			Score score = leaderboard.scores[i];
+			leaderboard.scores[i] = leaderboard.scores[i - 1];
+			leaderboard.scores[i - 1] = score;
 		}
 	}
 
@@ -258,30 +258,30 @@ public class LeaderboardsBackend
 	{
 		// The suffix order is fixed as beers then hardcore, giving "zone-beers-hardcore" to match
 		// the constant and the lookup below.
-		string text = "zone";
+		string prefix = "zone";
 		if (beers)
 		{
-			text += "-beers";
+			prefix += "-beers";
 		}
 		if (hardcore)
 		{
-			text += "-hardcore";
+			prefix += "-hardcore";
 		}
-		return text;
+		return prefix;
 	}
 
 	private static string gameLeaderboardPrefix(bool beers, bool hardcore)
 	{
-		string text = "game";
+		string prefix = "game";
 		if (beers)
 		{
-			text += "-beers";
+			prefix += "-beers";
 		}
 		if (hardcore)
 		{
-			text += "-hardcore";
+			prefix += "-hardcore";
 		}
-		return text;
+		return prefix;
 	}
 
 	/// <summary>
