@@ -24,7 +24,7 @@ public class Leaderboard
 
 	public int count;
 
-	public Score[] scores = new Score[15];
+	public Score[] scores = new Score[MAX_SCORES];
 
 	public int bestPlacementSoFar = -1;
 
