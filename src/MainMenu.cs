@@ -94,7 +94,7 @@ public class MainMenu : MonoBehaviour {
 		// Keeps the menu music going when it is already playing, so returning from a submenu scene
 		// does not restart it.
 		if (!AudioManager.isPlayingMenuSoundtrack()) {
-			AudioManager.playMenuSoundtrack((float)1);
+			AudioManager.playMenuSoundtrack(1f);
 		}
 		
 		if (OneLiners.instance != null) {
@@ -154,8 +154,8 @@ public class MainMenu : MonoBehaviour {
 			OneLiners.stopSpeaking();
 
 			// Strip.returnTo tells the strip scene where to go afterwards. The intro started from
-			// Single Player uses 1, and replays from Extras use 2.
-			Strip.returnTo = 1;
+			// Single Player returns to the level selector, and replays from Extras to the menu.
+			Strip.returnTo = Strip.RETURN_TO_LEVEL_SELECTOR;
 			SceneManager.LoadScene("StripIntro");
 		}
 	}
@@ -262,7 +262,7 @@ public class MainMenu : MonoBehaviour {
 				AudioManager.stopLooped2DSounds();
 				OneLiners.stopSpeaking();
  
- 				Strip.returnTo = 2;
+ 				Strip.returnTo = Strip.RETURN_TO_MENU_BONUS;
  				SceneManager.LoadScene("StripIntro");
 			}
  			// Level numbers 136 and 137 gate the two outros. Each replay button appears only once
@@ -274,7 +274,7 @@ public class MainMenu : MonoBehaviour {
 					AudioManager.stopLooped2DSounds();
 					OneLiners.stopSpeaking();
 					 
-					Strip.returnTo = 2;
+					Strip.returnTo = Strip.RETURN_TO_MENU_BONUS;
 					SceneManager.LoadScene("StripOutro1");
 				}
 			}
@@ -285,7 +285,7 @@ public class MainMenu : MonoBehaviour {
 					AudioManager.stopLooped2DSounds();
 					OneLiners.stopSpeaking();
 					 
-					Strip.returnTo = 2;
+					Strip.returnTo = Strip.RETURN_TO_MENU_BONUS;
 					SceneManager.LoadScene("StripOutro2");
 				}
 			}
@@ -334,11 +334,11 @@ public class MainMenu : MonoBehaviour {
 		// 49%.
 		RallerixUI.label(WatchVideosPsd.globalStats_totalValue_area_rect, ((int)(((float)totalSkulls / (float)maxTotalSkulls) * 100.0f)).ToString() + "%", 24, TextAnchor.MiddleCenter, "#debd95");
 
-		string zoneNames = "<color=#f7af6a><size=34>Game Stats</size></color>";
+		string statsHeader = "<color=#f7af6a><size=34>Game Stats</size></color>";
 		// Changes the shared GUI skin label alignment so the rich-text header is left-aligned. The
 		// change also applies to later GUI.Label calls that use the default skin.
 		GUI.skin.label.alignment = TextAnchor.MiddleLeft;
-		GUI.Label(WatchVideosPsd.globalStats_zoneName_area_rect, zoneNames);
+		GUI.Label(WatchVideosPsd.globalStats_zoneName_area_rect, statsHeader);
 		RallerixUI.label(WatchVideosPsd.globalStats_finishes_area_rect,"Finishes", 24, TextAnchor.MiddleCenter, "#debd95");
 		RallerixUI.label(WatchVideosPsd.globalStats_finishesValue_area_rect, timesFinished.ToString(), 24, TextAnchor.MiddleCenter, "#debd95");
 		RallerixUI.label(WatchVideosPsd.globalStats_deaths_area_rect,"Deaths", 24, TextAnchor.MiddleCenter, "#debd95");
@@ -360,7 +360,7 @@ public class MainMenu : MonoBehaviour {
 			// While the quit dialog is open, the menu buttons behind it are made non-interactive.
 			// The flag is switched back on only when it was turned off here, so the dialog buttons
 			// below stay clickable.
-			bool interactive = quitDialogActive;
+			bool interactionDisabled = quitDialogActive;
 			if (quitDialogActive) {
 				RallerixUI.interactive = false;
 			}
@@ -428,7 +428,7 @@ public class MainMenu : MonoBehaviour {
 			}
 			RallerixUI.unstashMatrix();
 			
-			if (interactive) {
+			if (interactionDisabled) {
 				RallerixUI.interactive = true;
 			}
 			
