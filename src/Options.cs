@@ -198,7 +198,7 @@ public static class Options {
 	public static void update()
 	{
 		//Handle close button
-		bool closeButtonPressed = Application.isEditor ? player.GetButtonDown(14) : player.GetButtonDown(13);
+		bool closeButtonPressed = Application.isEditor ? player.GetButtonDown(RewiredActions.Menu) : player.GetButtonDown(RewiredActions.MenuBuild);
 		// While a rebind is pending, all input goes to the rebind, so the close button cannot
 		// close the screen then.
 		if(rebindIndex != -1) {
@@ -762,7 +762,7 @@ public static class Options {
 		}
 
 		//Check for a valid keyboard input
-		if(keyboardResult.success && (int) keyboardResult.keyboardKey != 313 && keyboardResult.keyboardKey != KeyCode.None) {
+		if(keyboardResult.success && keyboardResult.keyboardKey != KeyCode.AltGr && keyboardResult.keyboardKey != KeyCode.None) {
 			//Poll for an existing elementMap using this key and remove it. Don't remove it if it's the elementMap we want to change.
 			ActionElementMap elementMap = getElementMap(keyboardResult.keyboardKey);
 			// A key already bound to another action is taken from it, and that slot's label is
