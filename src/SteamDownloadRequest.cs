@@ -72,7 +72,7 @@ public class SteamDownloadRequest
 	{
 		if (callback.m_bLeaderboardFound == 0 || failure)
 		{
-			Debug.Log((object)("There was an error retrieving the leaderboard for " + leaderboardName()));
+			Debug.Log("There was an error retrieving the leaderboard for " + leaderboardName());
 			finished = true;
 			return;
 		}
@@ -109,7 +109,7 @@ public class SteamDownloadRequest
 		// On failure scoreCount stays 0, so update() clears that cached ranking.
 		if (failure)
 		{
-			Debug.Log((object)("There was an error downloading the scores for " + leaderboardName()));
+			Debug.Log("There was an error downloading the scores for " + leaderboardName());
 		}
 		else
 		{

@@ -78,7 +78,7 @@ public class SteamUploadRequest
 	{
 		if (callback.m_bLeaderboardFound == 0 || failure)
 		{
-			Debug.Log((object)("There was an error retrieving the leaderboard for " + leaderboardName()));
+			Debug.Log("There was an error retrieving the leaderboard for " + leaderboardName());
 			finished = true;
 		}
 		else
@@ -102,7 +102,7 @@ public class SteamUploadRequest
 	{
 		if (callback.m_bSuccess != 1 || failure)
 		{
-			Debug.Log((object)("There was an error uploading the player " + RallerixSteam.playerName + "'s score for " + leaderboardName()));
+			Debug.Log("There was an error uploading the player " + RallerixSteam.playerName + "'s score for " + leaderboardName());
 		}
 		else
 		{
