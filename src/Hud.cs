@@ -109,11 +109,11 @@ public class Hud : MonoBehaviour {
 			return;
 		}
 		Rect times = new Rect(rect.x, rect.y + rect.height, rect.width, 30f);
-		string text = record.normalTime > 0 ? formatTime(record.normalTime) : string.Empty;
+		string timesText = record.normalTime > 0 ? formatTime(record.normalTime) : string.Empty;
 		if (record.uberTime > 0) {
-			text += "  /  " + formatTime(record.uberTime);
+			timesText += "  /  " + formatTime(record.uberTime);
 		}
-		RallerixUI.label(times, text, 22);
+		RallerixUI.label(times, timesText, 22);
 	}
 
 	public static void drawScoresSinglePlayer(int level, float offsetX, Matrix4x4? matrix) {
@@ -147,7 +147,7 @@ public class Hud : MonoBehaviour {
 			}
 		}
 
-		Leaderboard leaderboard = collection.leaderboards[friends ? 2 : 0];
+		Leaderboard leaderboard = collection.leaderboards[friends ? LeaderboardsBackend.LEADERBOARDS_TYPE_FRIENDS : LeaderboardsBackend.LEADERBOARDS_TYPE_GLOBAL];
 		float rowHeight = LeaderboardPsd.place2_y - LeaderboardPsd.place1_y;
 		for (int i = 0; i < Mathf.Min(leaderboard.count, 10); ++i) {
 			Score entry = leaderboard.scores[i];
