@@ -296,8 +296,8 @@ public static class Options {
 			//Restore button
 			if(RallerixUI.button(OptionsPsd.buttonRestore_rect, TEXT_BUTTON_RESTORE, ButtonType.Normal, 26)) {
 				if(activeTab == TAB_MOUSE)	{
-					GameSettings.settings.mouseSensitivity = 2f;
-					GameSettings.settings.mouseLookModifierY = 1f;
+					GameSettings.settings.mouseSensitivity = GameSettings.DEFAULT_MOUSE_SENSITIVITY;
+					GameSettings.settings.mouseLookModifierY = GameSettings.DEFAULT_MOUSE_LOOK_MODIFIER_Y;
 				} else if(activeTab == TAB_KEYBOARD)	{
 					// Clearing the saved bindings as well as loading the defaults keeps the next
 					// init from loading the old bindings again.
@@ -315,11 +315,11 @@ public static class Options {
 					RallerixUI.recalculateMatrices();
 					GameSettings.settings.vSync = false;
 					QualitySettings.vSyncCount = GameSettings.settings.vSync ? 1 : 0;
-					GameSettings.settings.qualityLevel = 2;
+					GameSettings.settings.qualityLevel = GameSettings.DEFAULT_QUALITY_LEVEL;
 					QualitySettings.SetQualityLevel(GameSettings.settings.qualityLevel);
 					Game.syncEffectPrefab();
-					GameSettings.settings.brightness = 4f;
-					GameSettings.settings.fov = 70f;
+					GameSettings.settings.brightness = GameSettings.DEFAULT_EXPOSURE_FACTOR;
+					GameSettings.settings.fov = GameSettings.DEFAULT_FOV;
 					GameObject character = GameObject.Find("Character(Clone)");
 					if(character != null) character.GetComponent<FPSInputController>().characterView.applyFov(GameSettings.settings.fov);
 					Resolution[] resolutions = Screen.resolutions;
@@ -329,10 +329,10 @@ public static class Options {
 					Screen.SetResolution(r.width, r.height, GameSettings.settings.fullscreen);
 					RallerixUI.recalculateMatrices();
 				} else if(activeTab == TAB_AUDIO) {
-					GameSettings.settings.masterVolume = 0.9f;
-					GameSettings.settings.musicVolume = 0.75f;
-					GameSettings.settings.soundsVolume = 0.8f;
-					GameSettings.settings.voicesVolume = 0.8f;
+					GameSettings.settings.masterVolume = GameSettings.DEFAULT_MASTER_VOLUME;
+					GameSettings.settings.musicVolume = GameSettings.DEFAULT_MUSIC_VOLUME;
+					GameSettings.settings.soundsVolume = GameSettings.DEFAULT_SOUNDS_VOLUME;
+					GameSettings.settings.voicesVolume = GameSettings.DEFAULT_VOICES_VOLUME;
 					GameSettings.settings.muteMaster = false;
 					GameSettings.settings.muteMusic = false;
 					GameSettings.settings.muteSounds = false;
@@ -361,7 +361,7 @@ public static class Options {
 				GameSettings.settings.showGlasses = false;
 				GameSettings.settings.drunkMode = false;
 				GameSettings.settings.hellium = false;
-				GameSettings.settings.selectedHand = 0;
+				GameSettings.settings.selectedHand = GameSettings.DEFAULT_SELECTED_HAND;
 				resetDialogActive = false;
 			}
 			if(RallerixUI.button(QuitDialogPsd.no_rect, TEXT_DELETE_SAVE_DIALOG_NO,  ButtonType.Normal, 26)) resetDialogActive = false;
