@@ -804,7 +804,7 @@ public class AudioManager : MonoBehaviour
 
     public static void playGameSoundtrack(int zone, float fadeTime = 1f)
     {
-        int numUnlockedLevels;
+        int numUnlockedTracks;
 
         // Zones 0 to 2 unlock the first three tracks, and zone n unlocks the first n + 1. A
         // negative zone (not in a zone) uses nine tracks. musicTracks must hold at least that many
@@ -812,18 +812,18 @@ public class AudioManager : MonoBehaviour
         if (zone >= 0)
         {
             if (zone < 3)
-                numUnlockedLevels = 3;
+                numUnlockedTracks = 3;
             else
-                numUnlockedLevels = zone + 1;
+                numUnlockedTracks = zone + 1;
         }
         else // Not on a zone
         {
-            numUnlockedLevels = 9;
+            numUnlockedTracks = 9;
         }
 
         instance.selectedMusicTracks.Clear();
 
-        for (int i = 0; i < numUnlockedLevels; ++i)
+        for (int i = 0; i < numUnlockedTracks; ++i)
         {
             instance.selectedMusicTracks.Add(musicTracks[i]);
         }
