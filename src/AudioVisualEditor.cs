@@ -308,8 +308,8 @@ public class AudioVisualEditor : MonoBehaviour {
 	//koja manipulira s istim vremenima koja se nalaze u listi.
 	//problem je sto se one razlikuju u FLOATU.(egzaktna je provjera neuspjesna) 
 	private AudioVisualEvent getEvent(float time) {
-		var position = AudioVisualisations.currentEvents.songEvents.FirstOrDefault(item => (time >= item.Time - 0.05f && time <= item.Time + 0.05f));
-		return position;
+		var foundEvent = AudioVisualisations.currentEvents.songEvents.FirstOrDefault(item => (time >= item.Time - 0.05f && time <= item.Time + 0.05f));
+		return foundEvent;
 	}
 
 	private float getPercentageInSong() {
@@ -359,8 +359,8 @@ public class AudioVisualEditor : MonoBehaviour {
 
 		// The 0.1 s lookahead picks up events just ahead of the playhead. The returned index is
 		// that of the first equal entry in the list.
-		var retVal = AudioVisualisations.currentEvents.songEvents.Last(x => x.Time < audioSource.time + 0.1f);	//dalje su duplikati i triplikati(radi sigurnosti)
-		return AudioVisualisations.currentEvents.songEvents.IndexOf(retVal);
+		var lastPlayedEvent = AudioVisualisations.currentEvents.songEvents.Last(x => x.Time < audioSource.time + 0.1f);	//dalje su duplikati i triplikati(radi sigurnosti)
+		return AudioVisualisations.currentEvents.songEvents.IndexOf(lastPlayedEvent);
 	}
 
 	private void OnGUI() {
@@ -457,8 +457,8 @@ public class AudioVisualEditor : MonoBehaviour {
 			return;
 		}
 
-		var i = AudioVisualisations.currentEvents.songEvents[currentEventIndex];
-		float sampleFreq = i.Time * audioClip.frequency;
+		var currentEvent = AudioVisualisations.currentEvents.songEvents[currentEventIndex];
+		float sampleFreq = currentEvent.Time * audioClip.frequency;
 		float newPosInPercentage = sampleFreq/songSamples.Length;
 		float newX = songRect.width * newPosInPercentage;
 		// 60 is the x of the left edge of songRect and zoomRect; every x to percentage conversion
@@ -466,7 +466,7 @@ public class AudioVisualEditor : MonoBehaviour {
 		songSelectLineX = newX + 60;	//RectOffset!!! :D
 
 		calculateZoomBorderSamples();
-		float zoomSampleFreq = i.Time * audioClip.frequency;
+		float zoomSampleFreq = currentEvent.Time * audioClip.frequency;
 		// Maps the event time into the ±2% zoom window. The window must be recomputed first,
 		// because the song selector line was just moved.
 		float newPosInPercentageForZoom = (zoomSampleFreq - zoomLeftSampleIndex) / (zoomRightSampleIndex - zoomLeftSampleIndex);
