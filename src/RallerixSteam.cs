@@ -59,7 +59,7 @@ public static class RallerixSteam {
 		if(account.fireballsShotCount >= 666) saveAchievement("Fire666times");
 		if(account.jumpCount >= 666) saveAchievement("Jump666times");
 		if(account.skullsUber > 0) saveAchievement("FirstUber");
-		if(account.levels[199].timesDied >= 66) saveAchievement("Endless66");
+		if(account.levels[LevelMetadata.ENDLESS_MODE_LEVEL].timesDied >= 66) saveAchievement("Endless66");
 		int peaks = 0;
 		bool ritualPerformed = false;
 		foreach(LevelData level in account.levels) {
