@@ -57,37 +57,37 @@ public static class AudioVisualisations {
     public static AudioVisualEvents currentEvents;
 
     static AudioVisualisations() {
-        TextAsset bindData = UnityEngine.Resources.Load("Audio/Soundtracks/AudioSamplesData") as TextAsset;
-        if (bindData == null)
+        TextAsset samplesData = UnityEngine.Resources.Load("Audio/Soundtracks/AudioSamplesData") as TextAsset;
+        if (samplesData == null)
         {
             Debug.Log("Please add /Resources/Audio/Soundtracks/AudioSamplesData");
         }
         // Throws if the asset is missing; the log above does not stop execution.
-        MemoryStream stream = new MemoryStream(bindData.bytes);
-        BinaryFormatter bf = new BinaryFormatter();
-        allSamples = (List<AudioVisualSample>)bf.Deserialize(stream);
+        MemoryStream samplesStream = new MemoryStream(samplesData.bytes);
+        BinaryFormatter samplesFormatter = new BinaryFormatter();
+        allSamples = (List<AudioVisualSample>)samplesFormatter.Deserialize(samplesStream);
 
         //Vjerojatno radi problema sa folosanjem u playu. ovo nece bindat u igri jer je drugaciji sustav.
         if(Application.isEditor) {
             var filePath = Application.dataPath + "/Resources/Audio/Soundtracks/AudioEventsData.bytes";
             if (File.Exists(filePath)) {
                 using (FileStream fs = File.OpenRead(filePath)) {
-                    BinaryFormatter bf2 = new BinaryFormatter();
-                    allEvents = (List<AudioVisualEvents>)bf2.Deserialize(fs);
+                    BinaryFormatter eventsFormatter = new BinaryFormatter();
+                    allEvents = (List<AudioVisualEvents>)eventsFormatter.Deserialize(fs);
                 }
             } else {
                 Debug.Log(filePath + " ne postoji!");
                 allEvents = new List<AudioVisualEvents>();
             }
         } else {
-            TextAsset bindData2 = UnityEngine.Resources.Load("Audio/Soundtracks/AudioEventsData") as TextAsset;
-            if (bindData2 == null)
+            TextAsset eventsData = UnityEngine.Resources.Load("Audio/Soundtracks/AudioEventsData") as TextAsset;
+            if (eventsData == null)
             {
                 Debug.Log("Please add /Resources/Audio/Soundtracks/AudioEventsData");
             }
-            MemoryStream stream2 = new MemoryStream(bindData2.bytes);
-            BinaryFormatter bf3 = new BinaryFormatter();
-            allEvents = (List<AudioVisualEvents>)bf3.Deserialize(stream2);
+            MemoryStream eventsStream = new MemoryStream(eventsData.bytes);
+            BinaryFormatter eventsFormatter = new BinaryFormatter();
+            allEvents = (List<AudioVisualEvents>)eventsFormatter.Deserialize(eventsStream);
 
             foreach (var item in allEvents) {
                 Debug.Log(item.songName);
