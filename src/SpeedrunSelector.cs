@@ -32,7 +32,7 @@ public static class SpeedrunSelector {
 		Rewired.Player player = ReInput.players.GetPlayer(0);
 		
 		// The editor reads a different Rewired action for escape than player builds do.
-		bool escape = Application.isEditor ? player.GetButtonDown(14) : player.GetButtonDown(13);
+		bool escape = Application.isEditor ? player.GetButtonDown(RewiredActions.Menu) : player.GetButtonDown(RewiredActions.MenuBuild);
 		
 		if (escape) {
 			active = false;
