@@ -26,7 +26,7 @@ public static class SpeedrunSelector {
 	
 	private static int buttonSignal = SIGNAL_NONE;
 	
-	private static float refereshCounter = -1;
+	private static float refreshCounter = -1;
 	
 	public static void update(MonoBehaviour behaviour) {
 		Rewired.Player player = ReInput.players.GetPlayer(0);
@@ -48,11 +48,11 @@ public static class SpeedrunSelector {
 		
 		// Every leaderboard is refetched every 5 seconds. The initial value of -1 makes the first
 		// update fetch at once.
-		refereshCounter -= Time.deltaTime;
+		refreshCounter -= Time.deltaTime;
 		
-		if (refereshCounter < 0) {
+		if (refreshCounter < 0) {
 			refreshLeaderboards(behaviour);
-			refereshCounter = 5f;
+			refreshCounter = 5f;
 		}
 		
 		LeaderboardsBackend.update();
@@ -75,25 +75,25 @@ public static class SpeedrunSelector {
 		// The last entry is the whole-game choice. Entries before it map one to one onto zone
 		// indices.
 		string[] zoneNames = new string[LevelSelector.levelMapping.Length + 1];
-		bool[] zoneLocked = new bool[LevelSelector.levelMapping.Length + 1];
-		bool allLocked = true;
+		bool[] zoneFinished = new bool[LevelSelector.levelMapping.Length + 1];
+		bool allFinished = true;
 		
 		for (int i = 0; i < zoneNames.Length - 1; i++) {
-			// zoneLocked holds true when every level of the zone is finished. The empty suffix and
+			// zoneFinished holds true when every level of the zone is finished. The empty suffix and
 			// the enabled Play button depend on that true value.
-			zoneLocked[i] = isZoneFinished(i);
+			zoneFinished[i] = isZoneFinished(i);
 			
-			if (!zoneLocked[i]) {
-				allLocked = false;
+			if (!zoneFinished[i]) {
+				allFinished = false;
 			}
 			
-			zoneNames[i] = TEXT_ZONE + " - " + (i + 1) + " " + (zoneLocked[i] ? "" : TEXT_LOCKED);
+			zoneNames[i] = TEXT_ZONE + " - " + (i + 1) + " " + (zoneFinished[i] ? "" : TEXT_LOCKED);
 		}
 		
 		int indexOfAllZones = zoneNames.Length - 1;
 		// The whole-game entry is marked unless every zone is finished.
-		zoneLocked[indexOfAllZones] = allLocked;
-		zoneNames[indexOfAllZones] = TEXT_ALL_LEVELS + " " + (allLocked ? "" : TEXT_LOCKED);
+		zoneFinished[indexOfAllZones] = allFinished;
+		zoneNames[indexOfAllZones] = TEXT_ALL_LEVELS + " " + (allFinished ? "" : TEXT_LOCKED);
 		
 		int selectedIndex = Speedrun.settings.fullGame ? indexOfAllZones : Speedrun.settings.zone;
 		RallerixUI.list(SpeedrunSelectorPsd.zones_area_rect, ref selectedIndex, zoneNames, "Levels:", false, ButtonType.Normal, 24);
@@ -121,7 +121,7 @@ public static class SpeedrunSelector {
 		}
 		
 		
-		if (RallerixUI.button(SpeedrunSelectorPsd.buttonPlay_rect, TEXT_BUTTON_PLAY, zoneLocked[selectedIndex] ? ButtonType.Normal : ButtonType.Disabled, 26)) {
+		if (RallerixUI.button(SpeedrunSelectorPsd.buttonPlay_rect, TEXT_BUTTON_PLAY, zoneFinished[selectedIndex] ? ButtonType.Normal : ButtonType.Disabled, 26)) {
 			buttonSignal = SIGNAL_PLAY;
 			LevelTransition.startOutro(true);
 		}
