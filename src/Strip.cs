@@ -23,7 +23,7 @@ public class Strip : MonoBehaviour {
 	public static int returnTo = 0;
 	List<SlideSound> playedSounds;
 	List<SlideOneLiner> playedOneLiners;
-	float spacePressTime;
+	float skipHoldTime;
 	int frameCount;
 
 	[Serializable]
@@ -108,15 +108,15 @@ public class Strip : MonoBehaviour {
 
 		Player player = ReInput.players.GetPlayer (0);
 
-		if (player.GetButton (11)) {
-			spacePressTime += Time.deltaTime;
+		if (player.GetButton (RewiredActions.ShowScores)) {
+			skipHoldTime += Time.deltaTime;
 		} else {
-			spacePressTime = 0;
+			skipHoldTime = 0;
 		}
 
 		// Skip needs the button held for more than one second without a break. Releasing it resets
 		// the count.
-		if (spacePressTime > LONG_HOLD_TIME) {
+		if (skipHoldTime > LONG_HOLD_TIME) {
 			finish ();
 		}
 	}
@@ -131,7 +131,7 @@ public class Strip : MonoBehaviour {
 			// 1.2, which is clamped to 1.
 			float alpha = Mathf.Abs ((float)Math.Sin (Time.time)) * 0.1f + 0.3f;
 
-			if (ReInput.players.GetPlayer (0).GetButton (11)) {
+			if (ReInput.players.GetPlayer (0).GetButton (RewiredActions.ShowScores)) {
 				alpha = Mathf.Clamp01 (alpha * 3);
 			}
 
@@ -219,7 +219,7 @@ public class Strip : MonoBehaviour {
 
 		if (newPageIndex < pages.Length) {
 			bool wasPlaying = currentPageAnimation.isPlaying;
-			bool forward = newPageIndex < pageIndex;
+			bool goingBack = newPageIndex < pageIndex;
 
 			pages[pageIndex].root.SetActive (false);
 			pageIndex = newPageIndex;
@@ -229,7 +229,7 @@ public class Strip : MonoBehaviour {
 
 			// When the new page comes before the old one, playback starts at its last slide
 			// instead of frame 0.
-			if (forward) {
+			if (goingBack) {
 				beginFrame = currentPage.slides[currentPage.slides.Length - 1].beginFrame;
 			}
 
