@@ -36,7 +36,7 @@ public class RallerixUI
     private static int stashDebugCounter = 0;
 
     private static Color BUTTON_NORMAL_COLOR = new Color(247f / 255f, 175f / 255f, 106f / 255f, 1f);
-    private static Color BUTTON_HIGLIGHT_COLOR = new Color(255f / 255f, 224f / 255f, 169f / 255f, 1f);
+    private static Color BUTTON_HIGHLIGHT_COLOR = new Color(255f / 255f, 224f / 255f, 169f / 255f, 1f);
     private static Color BUTTON_NORMAL_DISABLED_COLOR = new Color(220f / 255f, 220f / 255f, 220f / 255f, 1f);
 
     public static int LEFT_MOUSE_BUTTON = 0;
@@ -251,7 +251,7 @@ public class RallerixUI
         var id = GUIUtility.GetControlID(FocusType.Passive);
         var buttonEvent = Event.current.GetTypeForControl(id);
 
-        var value = -1;
+        var pressedButton = -1;
         var normalRect = new Rect(location.min + ButtonPsd.normal_rect.min, ButtonPsd.normal_rect.size);
 
         if (buttonEvent == EventType.Repaint)
@@ -290,7 +290,7 @@ public class RallerixUI
             // from the normal colour (alpha 1) to the highlight colour (alpha 0) and back, roughly
             // every 1.57 seconds of unscaled time, so it keeps pulsing while the game is paused.
             var alpha = buttonType == ButtonType.Flashing ? Mathf.Sin(Time.unscaledTime * 4f) * 0.5f + 0.5f : 1;
-            var textColor = BUTTON_NORMAL_COLOR * alpha + BUTTON_HIGLIGHT_COLOR * (1 - alpha);
+            var textColor = BUTTON_NORMAL_COLOR * alpha + BUTTON_HIGHLIGHT_COLOR * (1 - alpha);
             var outlineColor = "#231100";
 
             if (buttonType == ButtonType.Disabled || buttonType == ButtonType.DisabledClicksEnabled)
@@ -319,7 +319,7 @@ public class RallerixUI
         {
             if (normalRect.Contains(GameCursor.position))
             {
-                value = Event.current.button;
+                pressedButton = Event.current.button;
                 AudioManager.playRandom2DSound(AudioManager.soundsUI.buttonClicks);
 
                 GUI.changed = true;
@@ -327,7 +327,7 @@ public class RallerixUI
             }
         }
 
-        return value;
+        return pressedButton;
     }
     
     /// <summary>
