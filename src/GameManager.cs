@@ -84,7 +84,7 @@ public class GameManager : MonoBehaviour {
                 AudioManager.stopLooped2DSounds();
 				OneLiners.stopSpeaking();
 
-				Strip.returnTo = 1;
+				Strip.returnTo = Strip.RETURN_TO_LEVEL_SELECTOR;
 				SceneManager.LoadScene("StripOutro" + goToOutroSignal);
 				goToOutroSignal = 0;
 			}
