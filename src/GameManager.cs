@@ -33,7 +33,7 @@ public class GameManager : MonoBehaviour {
 	
 	private CharacterMotor motor; 
 
-	private float refereshCounter = -1f;
+	private float refreshCounter = -1f;
 
 	public int gameSessionId;
 
@@ -165,16 +165,16 @@ public class GameManager : MonoBehaviour {
 		}
 
 		// Refresh scores.
-		refereshCounter -= Time.deltaTime;
+		refreshCounter -= Time.deltaTime;
 		// The counter starts at -1, so the first frame refreshes. After that it refreshes every 5
 		// s, and never when no level is set.
-		if (refereshCounter < 0f && Game.currentLevel != -1) {
+		if (refreshCounter < 0f && Game.currentLevel != -1) {
 			if (Game.isEndless()) {
 				LeaderboardsBackend.refresh(LeaderboardType.BEST_SPECIAL, "endless", this);
 			} else {
 				LeaderboardsBackend.refreshLevel(Game.currentLevel, this);
 			}
-			refereshCounter = 5f;
+			refreshCounter = 5f;
 		}
 	}
 
