@@ -23,10 +23,10 @@ public class EndlessModeObjPool : MonoBehaviour
     Queue<GameObject> wallPool;
 
     /// <summary>
-    /// Runs at construction, before Setup; the resources loaded here must exist before the pools
-    /// are filled.
+    /// Runs when the component is added, before Setup; the resources loaded here must exist before
+    /// the pools are filled.
     /// </summary>
-    public EndlessModeObjPool()
+    void Awake()
     {
         instanceRef = this;
 

@@ -59,6 +59,8 @@ namespace UnityEngine
 
         public static Object Load(string path, Type systemTypeInstance)
         {
+            // As in Unity, a script may not load while it is being constructed; it loads in Awake or Start.
+            if (Component.constructingFor != null) throw new InvalidOperationException("Resources.Load is not allowed in a MonoBehaviour constructor or field initializer");
             string directory = FindDirectory(Path.GetDirectoryName(path));
             if (directory == null) return null;
             string fileName = Path.GetFileName(path);
