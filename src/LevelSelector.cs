@@ -814,15 +814,7 @@ public class LevelSelector : MonoBehaviour {
 		{
 			slot += count;
 		}
-		// On floor 8 any slot change lands on the elevator.
-		if (zone == 8)
-		{
-			selectedSlot = LevelSelector.SLOT_ELEVATOR;
-		}
-		else
-		{
-			selectedSlot = slot;
-		}
+		selectedSlot = slot;
 		slotChangedTimestamp = Time.time;
 	}
 

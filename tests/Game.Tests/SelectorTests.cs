@@ -92,6 +92,20 @@ public class SelectorTests
 	}
 
 	[Fact]
+	public void HostileRoomOnTheLastFloorIsReachedByTurning()
+	{
+		openSelector(account => {
+			account.lastLevel = LevelSelector.levelMapping[8][0];
+			account.levels[LevelSelector.levelMapping[8][0]].skullWonTier = 1;
+		});
+
+		TestGame.key(KeyCode.RightArrow, 30);
+		TestGame.key(KeyCode.Return, 120);
+
+		assertLevelLaunched(LevelSelector.levelMapping[8][1]);
+	}
+
+	[Fact]
 	public void MainMenuButtonLeavesTheSelector()
 	{
 		openSelector();
