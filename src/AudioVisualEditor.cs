@@ -263,15 +263,13 @@ public class AudioVisualEditor : MonoBehaviour {
 		int newArrayIndex = 0;
 		float acculumatedSample = 0f;
 		int iterationNumber = 0;
-		for (int sampleIndex = 0; sampleIndex < songSamples.Length; sampleIndex++) {
-			// With "<=" a bucket sums step+1 samples, and the sample seen on the flush branch is
-			// dropped. Fewer than 14400 buckets get written, so the tail of retVal stays at zero.
-			if(iterationNumber <= step) {
-				acculumatedSample += Mathf.Abs(songSamples[sampleIndex]);
-				iterationNumber++;
-			} else {
-				// Mean absolute amplitude of the bucket; iterationNumber is at least 1 here, since
-				// the flush branch only runs after step+1 additions.
+		// Each of the 14400 buckets sums step samples; the song's last few samples, fewer than
+		// 14400, fill no bucket and are left out.
+		for (int sampleIndex = 0; sampleIndex < step * newLength; sampleIndex++) {
+			acculumatedSample += Mathf.Abs(songSamples[sampleIndex]);
+			iterationNumber++;
+			if(iterationNumber == step) {
+				// Mean absolute amplitude of the bucket.
 				retVal[newArrayIndex] = (acculumatedSample / (float)iterationNumber);
 				iterationNumber = 0;
 				acculumatedSample = 0f;
